@@ -1,0 +1,11 @@
+namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
+{
+    /// <summary>
+    /// Table border model for the rendered table.
+    /// </summary>
+    public enum BorderCollapse
+    {
+        Collapse,
+        Separate
+    }
+}

@@ -1,0 +1,63 @@
+namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
+{
+    /// <summary>
+    /// Cell kinds in the grouping grid. The Any values match categories of cells rather than a
+    /// single kind.
+    /// </summary>
+    public enum GridTableCellType
+    {
+        None,
+        AnyCell,
+        AnyRecordFieldCell,
+        AnyNestedTableCell,
+        AnyGroupCell,
+        AnySummaryCell,
+        AnyHeaderCell,
+        AnyIndentCell,
+        AnyPreviewCell,
+        EmptyCell,
+        TopLeftHeaderCell,
+        RowHeaderCell,
+        ColumnHeaderCell,
+        ColumnHeaderWithFilterCell,
+        RecordRowHeaderCell,
+        RecordPreviewRowHeaderCell,
+        GroupFooterRowHeaderCell,
+        GroupHeaderRowHeaderCell,
+        GroupPreviewRowHeaderCell,
+        AddNewRecordRowHeaderCell,
+        AlternateRecordRowHeaderCell,
+        GroupCaptionRowHeaderCell,
+        FilterBarRowHeaderCell,
+        EmptySectionRowHeaderCell,
+        RecordPlusMinusCell,
+        RecordFieldCell,
+        AlternateRecordFieldCell,
+        AddNewRecordFieldCell,
+        RecordPreviewCell,
+        GroupPreviewCell,
+        NestedTableRowHeaderCell,
+        NestedTableIndentCell,
+        NestedTableIndentTCell,
+        NestedTableIndentLCell,
+        NestedTableIndentICell,
+        NestedTableCell,
+        GroupIndentCell,
+        GroupIndentICell,
+        GroupIndentTCell,
+        GroupIndentLCell,
+        GroupCaptionPlusMinusCell,
+        GroupCaptionCell,
+        GroupHeaderSectionCell,
+        GroupFooterSectionCell,
+        GroupHeaderIndentCell,
+        GroupFooterIndentCell,
+        FilterBarCell,
+        SummaryFieldCell,
+        SummaryFillRowCell,
+        SummaryTitleCell,
+        SummaryRowHeaderCell,
+        SummaryEmptyCell,
+        GroupCaptionSummaryCell
+    }
+}

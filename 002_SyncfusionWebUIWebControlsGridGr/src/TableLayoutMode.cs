@@ -1,0 +1,13 @@
+namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
+{
+    /// <summary>
+    /// Column width layout used by the rendered table.
+    /// </summary>
+    public enum TableLayoutMode
+    {
+        Auto,
+
+        Fixed
+
+    }
+}
