@@ -1,7 +1,6 @@
 using System;
 using System.Web.UI.WebControls;
 using Syncfusion.Grouping;
-using Syncfusion.Web.UI.WebControls.Grouping;
 using Syncfusion.Documentation;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping

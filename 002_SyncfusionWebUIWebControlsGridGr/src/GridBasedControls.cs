@@ -7,11 +7,11 @@ using System.Web.UI.WebControls;
 using Syncfusion.Grouping;
 using Syncfusion.Web.UI.WebControls.Tools;
 using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.Windows.Forms;
 using Syncfusion.Drawing;
 using System.IO;
 using System.ComponentModel;
 using System.Drawing.Imaging;
+using Table = Syncfusion.Grouping.Table;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 {

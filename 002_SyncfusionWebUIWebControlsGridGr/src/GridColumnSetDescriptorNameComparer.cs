@@ -4,11 +4,9 @@ using System.Drawing.Design;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Syncfusion.Windows.Forms.Grid;
 
 using Syncfusion.Grouping;
 
-using Syncfusion.Styles;
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 {
 		public class GridColumnSetDescriptorNameComparer : IComparer

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Syncfusion.Windows.Forms;
-using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Grouping;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping

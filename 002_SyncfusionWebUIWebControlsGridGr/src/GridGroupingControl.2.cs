@@ -10,9 +10,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Syncfusion.Grouping;
 
-using Syncfusion.Data;
-using Syncfusion.Web.UI.WebControls.Grid.Editing;
 using Syncfusion.Web.UI.WebControls.Grid.Grouping.Design;
+using Table = System.Web.UI.WebControls.Table;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 {

@@ -15,8 +15,6 @@ using System.Web.Util;
 using Syncfusion.Documentation;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.Windows.Forms.Grid.Grouping;
-using Syncfusion.Web.UI.WebControls.Grid.Grouping;
 using Syncfusion.Web.UI.WebControls.Grid.Grouping.Design;
 using PageSizeEventHandler = Syncfusion.Web.UI.WebControls.Grid.Grouping.PageSizeEventHandler;
 

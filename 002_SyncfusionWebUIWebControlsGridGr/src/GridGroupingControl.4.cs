@@ -15,7 +15,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-using Syncfusion.Web.UI.WebControls.Grid.Grouping.Design;
 
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms;
@@ -1130,7 +1129,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			{
 				// Form edit mode means the current record is editing and its table uses a
 				// FormEditMode other than None.
-				if (CurrentFormEditMode() != TableEditMode.None)
+				if (CurrentFormEditMode() != TableEditMode.Normal)
 					return true;
 				else
 					return false;

@@ -10,10 +10,7 @@ using System.Web.UI.WebControls;
 
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.Windows.Forms.Grid.Grouping;
-using Syncfusion.Drawing;
 using System.Security.Permissions;
-using Syncfusion.Web.UI.WebControls.Grid.Grouping.Design;
 using Syncfusion.Web.UI.WebControls.Tools;
 using Table = System.Web.UI.WebControls.Table;
 

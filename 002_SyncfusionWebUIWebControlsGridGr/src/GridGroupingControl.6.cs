@@ -11,6 +11,7 @@ using System.Web.UI.WebControls;
 using Syncfusion.Web.UI.WebControls.Tools;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
+using Table = System.Web.UI.WebControls.Table;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 {

@@ -7,7 +7,6 @@ using System.Text;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Syncfusion.Windows.Forms.Grid;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Syncfusion.Grouping;

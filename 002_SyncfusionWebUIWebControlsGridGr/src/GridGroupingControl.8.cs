@@ -13,24 +13,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.ComponentModel.Design;
 using System.Runtime.CompilerServices;
-using Syncfusion.Compression.Zip;
-using Syncfusion.Collections;
-using Syncfusion.CalcEngine;
 using Syncfusion.Grouping;
-using Syncfusion.Grouping.Engine;
-using Syncfusion.GridHelperClasses;
-using Syncfusion.Licensing;
-using Syncfusion.Data;
-using Syncfusion.Diagnostics;
-using Syncfusion.Serialization;
-using Syncfusion.Windows.Forms;
-using Syncfusion.Grouping.Common;
-using Syncfusion.Grouping.Custom;
-using Syncfusion.Windows.Forms.Tools;
-using Syncfusion.Windows;
 using System.ComponentModel.Design.Serialization;
-using Syncfusion.Shared;
-using Syncfusion.Drawing;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 {

@@ -6,16 +6,10 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.Design;
 using System.Web;
-using Syncfusion.Linq;
 using System.Resources;
 
-using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.Windows.Forms.Grid.Grouping;
 using System.Diagnostics.CodeAnalysis;
 using Syncfusion.Grouping;
-using Syncfusion.Windows.Forms.QueryGroup;
-using Syncfusion.Windows.Forms.Grid.MergedCells;
-using Syncfusion.SqlQuery;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 { 

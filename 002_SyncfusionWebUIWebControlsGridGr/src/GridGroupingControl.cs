@@ -16,9 +16,7 @@ using System.Web.UI.HtmlControls;
 using System.Reflection;
 
 using Syncfusion.Grouping;
-using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
-using Syncfusion.Web.UI.WebControls.Tools;
 using Syncfusion.Web.UI.WebControls.Grid.Grouping.Design;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
@@ -109,7 +107,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		private Syncfusion.Windows.Forms.Grid.GridCellTextEventHandler queryCellFormattedTextHandler;
 		private Syncfusion.Windows.Forms.Grid.GridCellTextEventHandler saveCellTextHandler;
 		private Syncfusion.Windows.Forms.Grid.GridCellTextEventHandler saveCellFormattedTextHandler;
-		private GridGroupingWebControlDesigner designer;
 		private XmlSerializer xmlSerializer;
 		private ITableEventsTarget tableEventsTarget;
 		private GroupEventHandler groupAddedHandler;

@@ -5,7 +5,6 @@ using System.Web.Caching;
 using System.Web.SessionState;
 using System.Drawing;
 using System.Drawing.Imaging;
-using Syncfusion.Web.UI.WebControls.Grid.Grouping;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 {

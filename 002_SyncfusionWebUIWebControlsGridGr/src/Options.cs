@@ -2,7 +2,6 @@
 using System.ComponentModel;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Syncfusion.Web.UI.WebControls.Grid.Grouping;
 #endregion
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping

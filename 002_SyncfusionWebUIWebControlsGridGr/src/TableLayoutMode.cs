@@ -7,7 +7,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
     {
         Auto,
 
-        Fixed
+        Fixed,
+
+        /// <summary>
+        /// Laid out as a block; column widths come from the content, as with Auto.
+        /// </summary>
+        Block
 
     }
 }

@@ -18,9 +18,6 @@ using Syncfusion.Documentation;
 using Syncfusion.Grouping;
 using Syncfusion.Styles;
 using Syncfusion.Web.Design.UI;
-using Syncfusion.Web.UI.Design;
-using Syncfusion.Web.UI.WebControls.Tools;
-using Syncfusion.Windows.Forms.Grid;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 {

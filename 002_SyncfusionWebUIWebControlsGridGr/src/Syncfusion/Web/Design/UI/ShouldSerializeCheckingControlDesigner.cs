@@ -4,7 +4,6 @@ using System.Web.UI.Design;
 using System.Web.UI.WebControls;
 
 using Syncfusion.Design;
-using Syncfusion.Collections;
 
 namespace Syncfusion.Web.Design.UI
 {
