@@ -1,6 +1,5 @@
 using System;
 using System.Web.UI.WebControls;
-using Syncfusion.Grouping;
 using Syncfusion.Documentation;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping

@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-using Syncfusion.Grouping;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Syncfusion.Grouping;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 {  

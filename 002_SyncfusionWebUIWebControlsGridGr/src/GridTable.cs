@@ -307,7 +307,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						value = GetCaptionText(e.ParentGroup);
 						break;
 					case DisplayElementKind.Summary:
-						GridSummaryRowDescriptor summaryRow = ((GridSummaryRow)e).SummaryRowDescriptor;
+						SummaryRowDescriptor summaryRow = ((SummaryRow)e).SummaryRowDescriptor;
 						foreach (SummaryColumnDescriptor sc in summaryRow.SummaryColumns)
 							if (sc.DataMember == column.MappingName)
 								summaryColumn = sc as GridSummaryColumnDescriptor;

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 
 using System.Collections;
-using Syncfusion.Grouping;
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 {
 	/// <summary>

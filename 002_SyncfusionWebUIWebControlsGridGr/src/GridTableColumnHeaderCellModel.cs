@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
-using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping

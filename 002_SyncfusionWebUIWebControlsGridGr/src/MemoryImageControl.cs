@@ -1,7 +1,6 @@
 using System;
 using System.Web.UI.WebControls;
 using System.Drawing;
-using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
 using System.Xml.Serialization;
 

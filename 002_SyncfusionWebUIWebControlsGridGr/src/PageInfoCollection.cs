@@ -276,7 +276,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                 info.NewRecordAdded();
             }
-            AddElement(e, index, false);
+            AddElement(e, index, true);
         }
 
         public void AddTrailingElement(Element e, int index)
@@ -334,7 +334,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                     currentRecordPage = CurrentPageInfo.Page;
                     if (gpi.EnsureCurrentRecordVisible)
                     {
-                        if (e.Kind != DisplayElementKind.Record ||
+                        if (e.Kind == DisplayElementKind.Record ||
                              gpi.PreferredVisiblePage == currentRecordPage)
                         {
                             SuggestedVisiblePage = currentRecordPage;

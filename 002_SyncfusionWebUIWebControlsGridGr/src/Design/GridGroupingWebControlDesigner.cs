@@ -15,7 +15,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Xml;
 using Syncfusion.Documentation;
-using Syncfusion.Grouping;
 using Syncfusion.Styles;
 using Syncfusion.Web.Design.UI;
 

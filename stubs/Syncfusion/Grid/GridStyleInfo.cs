@@ -87,7 +87,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridImageSizeMode ImageSizeMode { get => Get<GridImageSizeMode>(S.ImageSizeModeProperty); set => SetValue(S.ImageSizeModeProperty, value); }
 		public GridFontInfo Font { get => Get<GridFontInfo>(S.FontProperty); set => SetValue(S.FontProperty, value); }
 		public GridBordersInfo Borders { get => Get<GridBordersInfo>(S.BordersProperty); set => SetValue(S.BordersProperty, value); }
-		public bool HasBorders => HasValue(S.BordersProperty);
+		public bool HasBorders { get { GridBordersInfo b = Store.GetValue(S.BordersProperty) as GridBordersInfo; return b != null && !b.Store.IsEmpty; } }
 		public GridMarginsInfo TextMargins { get => Get<GridMarginsInfo>(S.TextMarginsProperty); set => SetValue(S.TextMarginsProperty, value); }
 		public GridMarginsInfo BorderMargins { get => Get<GridMarginsInfo>(S.BorderMarginsProperty); set => SetValue(S.BorderMarginsProperty, value); }
 		public GridHorizontalAlignment HorizontalAlignment { get => Get<GridHorizontalAlignment>(S.HorizontalAlignmentProperty); set => SetValue(S.HorizontalAlignmentProperty, value); }

@@ -65,6 +65,7 @@ namespace Syncfusion.Styles
 				}
 			}
 		}
+		public bool IsEmpty => values.Count == 0;
 		public bool HasValue(StyleInfoProperty sip) => values.ContainsKey(sip);
 		public object GetValue(StyleInfoProperty sip) { object v; return values.TryGetValue(sip, out v) ? v : null; }
 		public void SetValue(StyleInfoProperty sip, object value) { values[sip] = value; }
