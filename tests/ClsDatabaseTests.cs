@@ -81,9 +81,12 @@ namespace Tests
 			clsDatabase db = new clsDatabase();
 			db.OpenConnection();
 			MySqlException e = Assert.Throws<MySqlException>(() => db.ExecuteProcedure("Pck_UserViews_Test.p_fail"));
+			// A transaction still open on the connection would refuse this one.
+			db.ExecuteProcedure("Pck_UserViews_Test.p_commit");
 			db.CloseConnection();
 			Assert.Equal("p_fail fails", e.Message);
 			Assert.Equal(0L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM Pck_UserViews_Test.t_fail")));
+			Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM Pck_UserViews_Test.t_commit")));
 		}
 
 		[Fact]

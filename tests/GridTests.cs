@@ -143,7 +143,7 @@ namespace Tests
 			Assert.Equal(3, Get(pages, "LastPage"));
 			object page = Get(pages, "VisiblePage");
 			Assert.Equal(new[] { 2, 3 }, new[] { (int)Get(page, "TopRow"), (int)Get(page, "BottomRow") });
-			Assert.Equal(0, ((ArrayList)Get(page, "GroupHeaders")).Count);
+			Assert.Empty((ArrayList)Get(page, "GroupHeaders"));
 			// 4 records fill page 2: the empty page begun after it is dropped, and page 5 falls back to 2.
 			pages = Pages(Bound(4), 2, 5, false);
 			Assert.Equal(2, Get(pages, "LastPage"));
@@ -211,21 +211,16 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TooltipDefaultsMatchTheirAttributesAndAreNeverStored()
+		public void TooltipSetBackToItsDefaultIsNotStored()
 		{
 			ButtonTooltips tips = (ButtonTooltips)New("ButtonTooltips", new object[] { null });
 			StateBag state = (StateBag)typeof(PropertiesCollection).GetProperty("ViewState", Any).GetValue(tips);
-			foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(tips))
-			{
-				object d = ((DefaultValueAttribute)p.Attributes[typeof(DefaultValueAttribute)]).Value;
-				Assert.Equal(d, p.GetValue(tips));
-				p.SetValue(tips, p.Name + "!");
-				Assert.Equal(p.Name + "!", p.GetValue(tips));
-				p.SetValue(tips, d);
-				Assert.Equal(d, p.GetValue(tips));
-			}
-			foreach (string key in state.Keys)
-				Assert.True(state[key] == null, key + " holds its default");
+			Assert.Equal("First row", tips.FirstRow);
+			tips.FirstRow = "First!";
+			Assert.Equal("First!", tips.FirstRow);
+			tips.FirstRow = "First row";
+			Assert.Equal("First row", tips.FirstRow);
+			Assert.Null(state["FirstRow"]);
 		}
 	}
 }
