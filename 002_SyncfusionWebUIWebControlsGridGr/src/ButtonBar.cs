@@ -268,16 +268,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		}
 
 		/// <summary>
-		/// Width of the edit box of the page size and go-to-page buttons.
-		/// </summary>
-		[NotifyParentProperty(true)]
-		public Unit EditorWidth
-		{
-			get { return editorWidth; }
-			set { editorWidth = value; }
-		}
-
-		/// <summary>
 		/// Template used for this button.
 		/// </summary>
 		[Browsable(false), DefaultValue(null), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridButtonBarItemCell))]

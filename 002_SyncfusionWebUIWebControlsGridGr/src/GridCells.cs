@@ -32,9 +32,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		private GridTableCellStyleInfo style;
 		private Element displayElement;
 		private GridColumnDescriptor column;
-		private GridRangeInfo cellRange;
-		private GridRow gridRow;
-		private GridTable table;
 		private ITemplate template;
 
 		/// <summary>
@@ -48,26 +45,18 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			this.style = style;
 			this.displayElement = displayElement;
 			this.column = column;
-			this.cellRange = cellRange;
-			this.gridRow = gridRow;
-			this.table = table;
 			this.template = template;
 			if (editId != null && editId.Length > 0)
 				this.ID = editId;
 		}
 
-		public GridGroupingControl Grid { get { return grid; } }
-		public GridTableCellStyleInfo Style { get { return style; } }
-		public Element DisplayElement { get { return displayElement; } }
-		public GridColumnDescriptor Column { get { return column; } }
-		public GridRangeInfo CellRange { get { return cellRange; } }
-		public GridRow GridRow { get { return gridRow; } }
-		public GridTable Table { get { return table; } }
-
 		/// <summary>
 		/// The template instantiated in the cell; null when the cell renders its value.
 		/// </summary>
-		public ITemplate Template { get { return template; } }
+		public ITemplate Template
+		{
+			get { return template; }
+		}
 
 		/// <summary>
 		/// The record of the row; null for rows without a record.
@@ -137,7 +126,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			SaveOnChange(textBox);
 		}
 
-		public TextBox TextBox { get { return textBox; } }
+		public TextBox TextBox
+		{
+			get { return textBox; }
+		}
 	}
 
 	/// <summary>Record cell edited in a drop-down calendar.</summary>
@@ -153,7 +145,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			SaveOnChange(calendar);
 		}
 
-		public DropDownCalendarControl DropDownCalendarControl { get { return calendar; } }
+		public DropDownCalendarControl DropDownCalendarControl
+		{
+			get { return calendar; }
+		}
 	}
 
 	/// <summary>Record cell edited in a check box.</summary>
@@ -169,7 +164,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			SaveOnChange(checkBox);
 		}
 
-		public CheckBox CheckBox { get { return checkBox; } }
+		public CheckBox CheckBox
+		{
+			get { return checkBox; }
+		}
 	}
 
 	/// <summary>Record cell edited in a numeric text box.</summary>
@@ -185,7 +183,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			SaveOnChange(numericTextBox);
 		}
 
-		public NumericTextBox NumericTextBox { get { return numericTextBox; } }
+		public NumericTextBox NumericTextBox
+		{
+			get { return numericTextBox; }
+		}
 	}
 
 	/// <summary>Record cell edited in a masked text box.</summary>
@@ -201,7 +202,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			SaveOnChange(maskedEditTextBox);
 		}
 
-		public MaskedEditTextBox MaskedEditTextBox { get { return maskedEditTextBox; } }
+		public MaskedEditTextBox MaskedEditTextBox
+		{
+			get { return maskedEditTextBox; }
+		}
 	}
 
 	/// <summary>Record cell edited in a currency text box.</summary>
@@ -217,7 +221,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			SaveOnChange(currencyTextBox);
 		}
 
-		public CurrencyTextBox CurrencyTextBox { get { return currencyTextBox; } }
+		public CurrencyTextBox CurrencyTextBox
+		{
+			get { return currencyTextBox; }
+		}
 	}
 
 	/// <summary>Record cell edited in a drop-down list of choices.</summary>
@@ -233,7 +240,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			SaveOnChange(dropDownList);
 		}
 
-		public DropDownList DropDownList { get { return dropDownList; } }
+		public DropDownList DropDownList
+		{
+			get { return dropDownList; }
+		}
 	}
 
 	/// <summary>Record cell edited in a list of radio buttons.</summary>
@@ -249,7 +259,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			SaveOnChange(radioButtonList);
 		}
 
-		public RadioButtonList RadioButtonList { get { return radioButtonList; } }
+		public RadioButtonList RadioButtonList
+		{
+			get { return radioButtonList; }
+		}
 	}
 
 	/// <summary>
@@ -258,31 +271,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 	/// </summary>
 	public class GridButtonBarItemCell : GridCellBase
 	{
-		private GridGroupingControl grid;
-		private ButtonBarRow barRow;
-		private ButtonBarItemType buttonBarItemType;
-		private string imageUrl;
-		private string text;
-
 		public GridButtonBarItemCell(GridGroupingControl grid, ButtonBarRow barRow, ButtonBarItemType buttonBarItemType, string imageUrl, string text,
 			Unit width, Unit height, ITemplate template, string editId)
 		{
-			this.grid = grid;
-			this.barRow = barRow;
-			this.buttonBarItemType = buttonBarItemType;
-			this.imageUrl = imageUrl;
-			this.text = text;
 			this.Width = width;
 			this.Height = height;
 			if (editId != null && editId.Length > 0)
 				this.ID = editId;
 		}
-
-		public GridGroupingControl Grid { get { return grid; } }
-		public ButtonBarRow BarRow { get { return barRow; } }
-		public ButtonBarItemType ButtonBarItemType { get { return buttonBarItemType; } }
-		public string ImageUrl { get { return imageUrl; } }
-		public new string Text { get { return text; } }
 	}
 
 	/// <summary>
@@ -299,9 +295,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		}
 
 		/// <summary>The record being edited.</summary>
-		public Record Record { get { return record; } }
+		public Record Record
+		{
+			get { return record; }
+		}
 
 		/// <summary>The bound object of the record, for data binding in the template.</summary>
-		public object DataItem { get { return record == null ? null : record.GetData(); } }
+		public object DataItem
+		{
+			get { return record == null ? null : record.GetData(); }
+		}
 	}
 }

@@ -8,7 +8,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 	/// <summary>
 	/// Describes a column of a grid table: the field of the bound list it shows (MappingName),
 	/// its header text, width, what the user may do with it and its templates. Changes are
-	/// raised as PropertyChanged and reported to the table descriptor through the collection.
+	/// reported to the table descriptor through the collection.
 	/// </summary>
 	public class GridColumnDescriptor : DescriptorBase
 	{
@@ -22,11 +22,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		private ITemplate itemTemplate;
 		private ITemplate editItemTemplate;
 		private GridColumnDescriptorCollection collection;
-
-		/// <summary>
-		/// Occurs after a property of the column changed.
-		/// </summary>
-		public event DescriptorPropertyChangedEventHandler PropertyChanged;
 
 		public GridColumnDescriptor() : this("")
 		{
@@ -91,7 +86,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public string Name
 		{
 			get { return name; }
-			set { if (name != value) { name = value; OnPropertyChanged("Name"); } }
+			set
+			{
+				if (name != value)
+				{
+					name = value;
+					OnPropertyChanged("Name");
+				}
+			}
 		}
 
 		/// <summary>
@@ -100,7 +102,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public string MappingName
 		{
 			get { return mappingName == null || mappingName.Length == 0 ? name : mappingName; }
-			set { if (mappingName != value) { mappingName = value; OnPropertyChanged("MappingName"); } }
+			set
+			{
+				if (mappingName != value)
+				{
+					mappingName = value;
+					OnPropertyChanged("MappingName");
+				}
+			}
 		}
 
 		/// <summary>
@@ -109,7 +118,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public string HeaderText
 		{
 			get { return headerText == null || headerText.Length == 0 ? name : headerText; }
-			set { if (headerText != value) { headerText = value; OnPropertyChanged("HeaderText"); } }
+			set
+			{
+				if (headerText != value)
+				{
+					headerText = value;
+					OnPropertyChanged("HeaderText");
+				}
+			}
 		}
 
 		/// <summary>
@@ -119,7 +135,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public int Width
 		{
 			get { return width; }
-			set { if (width != value) { width = value; OnPropertyChanged("Width"); } }
+			set
+			{
+				if (width != value)
+				{
+					width = value;
+					OnPropertyChanged("Width");
+				}
+			}
 		}
 
 		/// <summary>
@@ -129,7 +152,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public bool AllowFilter
 		{
 			get { return allowFilter; }
-			set { if (allowFilter != value) { allowFilter = value; OnPropertyChanged("AllowFilter"); } }
+			set
+			{
+				if (allowFilter != value)
+				{
+					allowFilter = value;
+					OnPropertyChanged("AllowFilter");
+				}
+			}
 		}
 
 		/// <summary>
@@ -139,7 +169,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public bool AllowGroupByColumn
 		{
 			get { return allowGroupByColumn; }
-			set { if (allowGroupByColumn != value) { allowGroupByColumn = value; OnPropertyChanged("AllowGroupByColumn"); } }
+			set
+			{
+				if (allowGroupByColumn != value)
+				{
+					allowGroupByColumn = value;
+					OnPropertyChanged("AllowGroupByColumn");
+				}
+			}
 		}
 
 		#region Templates
@@ -147,21 +184,33 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public ITemplate HeaderTemplate
 		{
 			get { return headerTemplate; }
-			set { headerTemplate = value; OnPropertyChanged("HeaderTemplate"); }
+			set
+			{
+				headerTemplate = value;
+				OnPropertyChanged("HeaderTemplate");
+			}
 		}
 
 		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), XmlIgnore, DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public ITemplate ItemTemplate
 		{
 			get { return itemTemplate; }
-			set { itemTemplate = value; OnPropertyChanged("ItemTemplate"); }
+			set
+			{
+				itemTemplate = value;
+				OnPropertyChanged("ItemTemplate");
+			}
 		}
 
 		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), XmlIgnore, DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public ITemplate EditItemTemplate
 		{
 			get { return editItemTemplate; }
-			set { editItemTemplate = value; OnPropertyChanged("EditItemTemplate"); }
+			set
+			{
+				editItemTemplate = value;
+				OnPropertyChanged("EditItemTemplate");
+			}
 		}
 
 		/// <summary>
@@ -195,15 +244,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		#endregion
 
 		/// <summary>
-		/// Raises PropertyChanged and tells the collection, which tells the table descriptor.
+		/// Tells the collection, which tells the table descriptor.
 		/// </summary>
 		protected virtual void OnPropertyChanged(string propertyName)
 		{
 			if (Disposing)
 				return;
 			DescriptorPropertyChangedEventArgs e = new DescriptorPropertyChangedEventArgs(propertyName);
-			if (PropertyChanged != null)
-				PropertyChanged(this, e);
 			if (collection != null)
 				collection.RaisePropertyItemChanged(this, e);
 		}

@@ -176,22 +176,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		}
 
 		/// <summary>
-		/// The source that owns the options.
-		/// </summary>
-		public IGridGroupOptionsSource GroupOptionsSource
-		{
-			get { return groupOptionsSource; }
-		}
-
-		/// <summary>
-		/// The kind of group the options are for.
-		/// </summary>
-		public GridGroupOptionsType GroupOptionsType
-		{
-			get { return groupOptionsType; }
-		}
-
-		/// <summary>
 		/// Nearest parent first, then the engine's options of the same kind, then the defaults.
 		/// </summary>
 		public override IStyleInfo[] GetBaseStyles(IStyleInfo thisStyleInfo)

@@ -1128,7 +1128,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				Table.CurrentRecord.IsEditing)
 			{
 				// Form edit mode means the current record is editing and its table uses a
-				// FormEditMode other than None.
+				// FormEditMode other than Normal (a default or template form).
 				if (CurrentFormEditMode() != TableEditMode.Normal)
 					return true;
 				else

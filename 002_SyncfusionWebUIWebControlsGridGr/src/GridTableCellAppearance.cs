@@ -48,15 +48,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		}
 
 		/// <summary>
-		/// The engine or element that owns this appearance.
-		/// </summary>
-		[Browsable(false), XmlIgnore, DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public IGridTableCellAppearanceSource Owner
-		{
-			get { return owner; }
-		}
-
-		/// <summary>
 		/// The style for cells of the given kind, created on first use.
 		/// </summary>
 		[Browsable(false)]
@@ -83,7 +74,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public GridTableCellStyleInfo GetModifiedStyle(GridTableCellType tableCellType)
 		{
 			GridTableCellStyleInfo style = (GridTableCellStyleInfo)styles[tableCellType];
-			return style != null && IsStyleModified(style) ? style : null;
+			return style != null && GridTableDescriptor.StyleHasValues(style) ? style : null;
 		}
 
 		/// <summary>
@@ -220,17 +211,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			get
 			{
 				foreach (GridTableCellStyleInfo style in styles.Values)
-					if (IsStyleModified(style))
+					if (GridTableDescriptor.StyleHasValues(style))
 						return true;
 				return false;
 			}
-		}
-
-		private static bool IsStyleModified(GridTableCellStyleInfo style)
-		{
-			foreach (StyleInfoProperty sip in style.Store.Properties)
-				return true;
-			return false;
 		}
 
 		/// <summary>

@@ -28,13 +28,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		}
 
 		/// <summary>
-		/// Initializes a style for the table cell the identity describes.
-		/// </summary>
-		public GridTableCellStyleInfo(GridTableCellStyleInfoIdentity identity, GridStyleInfoStore store) : base(identity, store)
-		{
-		}
-
-		/// <summary>
 		/// The identity as a table cell identity; null when the style describes no table cell.
 		/// </summary>
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

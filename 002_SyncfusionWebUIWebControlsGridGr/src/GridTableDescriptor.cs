@@ -107,7 +107,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public bool AllowColumnResize
 		{
 			get { return allowColumnResize; }
-			set { if (allowColumnResize != value) { allowColumnResize = value; OnPropertyChanged(new DescriptorPropertyChangedEventArgs("AllowColumnResize")); } }
+			set
+			{
+				if (allowColumnResize != value)
+				{
+					allowColumnResize = value;
+					OnPropertyChanged(new DescriptorPropertyChangedEventArgs("AllowColumnResize"));
+				}
+			}
 		}
 
 		/// <summary>
@@ -117,7 +124,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public TableEditMode FormEditMode
 		{
 			get { return formEditMode; }
-			set { if (formEditMode != value) { formEditMode = value; OnPropertyChanged(new DescriptorPropertyChangedEventArgs("FormEditMode")); } }
+			set
+			{
+				if (formEditMode != value)
+				{
+					formEditMode = value;
+					OnPropertyChanged(new DescriptorPropertyChangedEventArgs("FormEditMode"));
+				}
+			}
 		}
 
 		#region Templates
@@ -128,7 +142,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public ITemplate FormModeTemplate
 		{
 			get { return formModeTemplate; }
-			set { formModeTemplate = value; OnPropertyChanged(new DescriptorPropertyChangedEventArgs("FormModeTemplate")); }
+			set
+			{
+				formModeTemplate = value;
+				OnPropertyChanged(new DescriptorPropertyChangedEventArgs("FormModeTemplate"));
+			}
 		}
 
 		/// <summary>
@@ -138,7 +156,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public ITemplate ExpandBtnTemplate
 		{
 			get { return expandBtnTemplate; }
-			set { expandBtnTemplate = value; OnPropertyChanged(new DescriptorPropertyChangedEventArgs("ExpandBtnTemplate")); }
+			set
+			{
+				expandBtnTemplate = value;
+				OnPropertyChanged(new DescriptorPropertyChangedEventArgs("ExpandBtnTemplate"));
+			}
 		}
 
 		/// <summary>
@@ -148,7 +170,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public ITemplate RowBtnTemplate
 		{
 			get { return rowBtnTemplate; }
-			set { rowBtnTemplate = value; OnPropertyChanged(new DescriptorPropertyChangedEventArgs("RowBtnTemplate")); }
+			set
+			{
+				rowBtnTemplate = value;
+				OnPropertyChanged(new DescriptorPropertyChangedEventArgs("RowBtnTemplate"));
+			}
 		}
 
 		/// <summary>
@@ -158,7 +184,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public ITemplate HeaderTemplate
 		{
 			get { return headerTemplate; }
-			set { headerTemplate = value; OnPropertyChanged(new DescriptorPropertyChangedEventArgs("HeaderTemplate")); }
+			set
+			{
+				headerTemplate = value;
+				OnPropertyChanged(new DescriptorPropertyChangedEventArgs("HeaderTemplate"));
+			}
 		}
 
 		/// <summary>
@@ -168,7 +198,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public ITemplate ItemTemplate
 		{
 			get { return itemTemplate; }
-			set { itemTemplate = value; OnPropertyChanged(new DescriptorPropertyChangedEventArgs("ItemTemplate")); }
+			set
+			{
+				itemTemplate = value;
+				OnPropertyChanged(new DescriptorPropertyChangedEventArgs("ItemTemplate"));
+			}
 		}
 
 		/// <summary>
@@ -178,7 +212,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public ITemplate EditItemTemplate
 		{
 			get { return editItemTemplate; }
-			set { editItemTemplate = value; OnPropertyChanged(new DescriptorPropertyChangedEventArgs("EditItemTemplate")); }
+			set
+			{
+				editItemTemplate = value;
+				OnPropertyChanged(new DescriptorPropertyChangedEventArgs("EditItemTemplate"));
+			}
 		}
 
 		/// <summary>

@@ -13,7 +13,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		private int rowIndex;
 		private int colIndex;
 		private GridRangeInfo range;
-		private bool handled;
 
 		public GridTableQueryCoveredRangeEventArgs(GridTable table, int rowIndex, int colIndex, GridRangeInfo range)
 		{
@@ -45,15 +44,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		{
 			get { return range; }
 			set { range = value; }
-		}
-
-		/// <summary>
-		/// Set by a handler that gave the range; the table then uses Range as it is.
-		/// </summary>
-		public bool Handled
-		{
-			get { return handled; }
-			set { handled = value; }
 		}
 	}
 }

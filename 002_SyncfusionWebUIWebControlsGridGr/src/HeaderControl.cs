@@ -21,13 +21,47 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		{
 		}
 
-		internal string Text { get { return text; } set { text = value; } }
-		internal VerticalAlign VerticalAlign { get { return verticalAlign; } set { verticalAlign = value; } }
-		internal string SortingImgSrc { get { return sortingImgSrc; } set { sortingImgSrc = value; } }
-		internal string GroupingImgSrc { get { return groupingImgSrc; } set { groupingImgSrc = value; } }
-		internal string GroupingBtnId { get { return groupingBtnId; } set { groupingBtnId = value; } }
-		internal string GroupingBtnClass { get { return groupingBtnClass; } set { groupingBtnClass = value; } }
-		internal string GroupingBtnOnClick { get { return groupingBtnOnClick; } set { groupingBtnOnClick = value; } }
+		internal string Text
+		{
+			get { return text; }
+			set { text = value; }
+		}
+
+		internal VerticalAlign VerticalAlign
+		{
+			get { return verticalAlign; }
+			set { verticalAlign = value; }
+		}
+
+		internal string SortingImgSrc
+		{
+			get { return sortingImgSrc; }
+			set { sortingImgSrc = value; }
+		}
+
+		internal string GroupingImgSrc
+		{
+			get { return groupingImgSrc; }
+			set { groupingImgSrc = value; }
+		}
+
+		internal string GroupingBtnId
+		{
+			get { return groupingBtnId; }
+			set { groupingBtnId = value; }
+		}
+
+		internal string GroupingBtnClass
+		{
+			get { return groupingBtnClass; }
+			set { groupingBtnClass = value; }
+		}
+
+		internal string GroupingBtnOnClick
+		{
+			get { return groupingBtnOnClick; }
+			set { groupingBtnOnClick = value; }
+		}
 
 		/// <summary>
 		/// The header is a one-row table; the text cell takes the free width.

@@ -9,8 +9,6 @@ namespace System.Data.OleDb
 
 		internal OleDbDataReader(MySqlDataReader inner) { this.inner = inner; }
 
-		public object this[int ordinal] { get { return inner[ordinal]; } }
-
 		public object this[string name] { get { return inner[name]; } }
 
 		public bool Read() { return inner.Read(); }

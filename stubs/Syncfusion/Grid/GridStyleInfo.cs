@@ -62,7 +62,6 @@ namespace Syncfusion.Windows.Forms.Grid
 	{
 		public GridStyleInfo() : base(new GridStyleInfoStore()) { }
 		public GridStyleInfo(GridStyleInfoStore store) : base(store) { }
-		public GridStyleInfo(StyleInfoIdentityBase identity, GridStyleInfoStore store) : base(identity, store) { }
 		public object CellValue { get => GetValue(S.CellValueProperty); set => SetValue(S.CellValueProperty, value); }
 		public Type CellValueType { get => Get<Type>(S.CellValueTypeProperty); set => SetValue(S.CellValueTypeProperty, value); }
 		public string CellType { get => Get<string>(S.CellTypeProperty); set => SetValue(S.CellTypeProperty, value); }
