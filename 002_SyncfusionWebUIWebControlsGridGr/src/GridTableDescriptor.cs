@@ -348,9 +348,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 		internal static bool StyleHasValues(Syncfusion.Styles.StyleInfoBase style)
 		{
-			foreach (Syncfusion.Styles.StyleInfoProperty sip in style.Store.Properties)
-				return true;
-			return false;
+			return !style.Store.IsEmpty;
 		}
 
 		GridGroupOptionsStyleInfo IGridGroupOptionsSource.GroupOptions
