@@ -168,13 +168,18 @@ namespace WebApplication3
             // shared between requests.
             clsDatabase objDatabase = new clsDatabase();
             objDatabase.OpenConnection();
-            System.Data.DataTable dt = new System.Data.DataTable();
-            // Only the first table of the returned set is used; if GetDataSet throws,
-            // CloseConnection is skipped and the connection stays open.
-            dt = objDatabase.GetDataSet("Pck_UserViews.p_test").Tables[0];
-            rtnValue = dt;
-            dt = null;
-            objDatabase.CloseConnection();
+            try
+            {
+                System.Data.DataTable dt = new System.Data.DataTable();
+                // Only the first table of the returned set is used.
+                dt = objDatabase.GetDataSet("Pck_UserViews.p_test").Tables[0];
+                rtnValue = dt;
+                dt = null;
+            }
+            finally
+            {
+                objDatabase.CloseConnection();
+            }
             return rtnValue;
         }
 

@@ -187,9 +187,8 @@ namespace WebApplication3
 		// This "private sub" refreshes the grid control
 		private void RefreshGrid(System.Data.DataTable objDT)
 		{
-			// With 10 rows the page size is 9, so one row moves to a second page; an empty table
-			// gives -1.
-			this.grid1.PageSize = objDT.Rows.Count - 1;
+			// One page holds every row.
+			this.grid1.PageSize = objDT.Rows.Count;
 			this.grid1.TopLevelGroupOptions.ShowFilterBar = true;
 
 			// turn on FilterBar for all available columns
@@ -208,11 +207,17 @@ namespace WebApplication3
             System.Data.DataTable rtnValue;
             clsDatabase objDatabase = new clsDatabase();
             objDatabase.OpenConnection();
-            System.Data.DataTable dt = new System.Data.DataTable();
-            dt = objDatabase.GetDataSet("Pck_UserViews.p_test").Tables[0];
-            rtnValue = dt;
-            dt = null;
-            objDatabase.CloseConnection();
+            try
+            {
+                System.Data.DataTable dt = new System.Data.DataTable();
+                dt = objDatabase.GetDataSet("Pck_UserViews.p_test").Tables[0];
+                rtnValue = dt;
+                dt = null;
+            }
+            finally
+            {
+                objDatabase.CloseConnection();
+            }
             return rtnValue;
         }
 		#region buttons

@@ -172,8 +172,7 @@ namespace WebApplication3
 		// this procedure executes a stored procedure within a transaction context
 		public void ExecuteProcedure(string strStoredProc)
 		{
-			// Starts as null, so a failure before BeginTransaction reaches Rollback with no
-			// transaction.
+			// Stays null when the failure comes before BeginTransaction; there is nothing to roll back.
 			OleDbTransaction objTransaction=null;
 
 			try
@@ -194,7 +193,10 @@ namespace WebApplication3
 				ProjectData.SetProjectError(e);
 				Exception ex = e;
 				// Rollback runs only on failure, after which the original exception is rethrown.
-				objTransaction.Rollback();
+				if (! (objTransaction == null))
+				{
+					objTransaction.Rollback();
+				}
 				throw ex; // rethrow exception after releasing resources
 			}
 			finally
