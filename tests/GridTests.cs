@@ -82,7 +82,7 @@ namespace Tests
 			try
 			{
 				ImageRequests r = (ImageRequests)domain.CreateInstanceAndUnwrap(typeof(ImageRequests).Assembly.FullName, typeof(ImageRequests).FullName);
-				Assert.Equal(new[] { "image 200 PNG", "text/html 200 0", "text/html 200 0", "image 200 PNG", "image 200 PNG" }, r.Run());
+				Assert.Equal(new[] { "image 200 PNG", "text/html 200 0", "text/html 200 0", "image 200 PNG", "image 200 PNG", "text/html 500 0" }, r.Run());
 			}
 			finally
 			{
@@ -109,7 +109,8 @@ namespace Tests
 				return c.Response.ContentType + " " + c.Response.StatusCode + " " + (b.Length > 4 ? System.Text.Encoding.ASCII.GetString(b, 1, 3) : b.Length.ToString());
 			}
 
-			// A page publishes a PNG with no key (as MemoryImageControl does) and one with a key.
+			// A page publishes a PNG with no key (as MemoryImageControl does), one with a key, and
+			// one that can no longer be encoded.
 			public string[] Run()
 			{
 				Page page = new Page();
@@ -119,7 +120,10 @@ namespace Tests
 				System.Drawing.Image image = System.Drawing.Image.FromStream(png);
 				string once = ((string)Get(New("ImageHolder", image, image.Size, page, null), "ImgSrc")).Split('?')[1];
 				string kept = ((string)Get(New("ImageHolder", image, image.Size, page, "key"), "ImgSrc")).Split('?')[1];
-				return new[] { Request(once), Request(once), Request(""), Request(kept), Request(kept) };
+				System.Drawing.Image gone = System.Drawing.Image.FromStream(png);
+				string broken = ((string)Get(New("ImageHolder", gone, gone.Size, page, null), "ImgSrc")).Split('?')[1];
+				gone.Dispose();
+				return new[] { Request(once), Request(once), Request(""), Request(kept), Request(kept), Request(broken) };
 			}
 		}
 

@@ -23,9 +23,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// <summary>
 		/// Cache of standard-value lists built from type converters, keyed by converter type name
 		/// plus property type name. It is static, so it is shared by every grid in the process and
-		/// is never emptied.
+		/// is never emptied; it is synchronized for the requests that render grids at once.
 		/// </summary>
-		static Hashtable collectionToIListTable = new Hashtable();
+		static Hashtable collectionToIListTable = Hashtable.Synchronized(new Hashtable());
 
         /// <summary>
         /// This method is for internal use and should not be called from your code.
@@ -337,7 +337,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 		/// <summary>
 		/// Returns the same list instance for every converter and property type pair, so callers
-		/// must not change it. The Hashtable is read and written without a lock.
+		/// must not change it.
 		/// </summary>
 		static GridPropertyStandardValuesList GetCachedStandardValues(TypeConverter converter, Type propertyType)
 		{
@@ -484,6 +484,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			else if (style.Interior.Style == BrushStyle.Gradient) 
 			{
 				key = GetBrushInfoKey(style.Interior);
+				mode = style.Interior.GradientStyle == GradientStyle.Horizontal ? "repeat-y" : "repeat-x";
 				imgHolder = ImageHolder.GetImage(key);
 				if (imgHolder == null) 
 				{
@@ -517,6 +518,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 					MemoryStream ms = new MemoryStream();
 					tempBMP.Save(ms, ImageFormat.Bmp);
+					tempBMP.Dispose();
 					ms.Position = 0;
 					bmp = System.Drawing.Image.FromStream(ms);
 				}
@@ -849,10 +851,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		bool designTime = false;
 
 		/// <summary>
-		/// A static, unsynchronised cache shared across requests. Entries stay until ClearImage or
+		/// A static, synchronized cache shared across requests. Entries stay until ClearImage or
 		/// ClearSavedImages removes them.
 		/// </summary>
-		static Hashtable htImagesByKey =  new Hashtable();
+		static Hashtable htImagesByKey =  Hashtable.Synchronized(new Hashtable());
 
 		public static ImageHolder GetImage(object key)
 		{

@@ -92,7 +92,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			if (grid.ValidateChangedText(style, text, ref error, column))
 				return;
 			grid.recordUpdateUnsuccessful = true;
-			grid.WarningMessage = grid.WarningMessage.Length == 0 ? error : grid.WarningMessage + "\\n" + error;
+			grid.WarningMessage = grid.WarningMessage.Length == 0 ? error : grid.WarningMessage + "\n" + error;
 		}
 
 		/// <summary>

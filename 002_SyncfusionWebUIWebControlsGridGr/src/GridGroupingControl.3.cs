@@ -535,9 +535,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						bool process = true;
 						if (sourceType == "BB")
 						{
-							// The bar button item raised for a delete is typed Save, so handlers
-							// see the same item type as for POSTEDIT.
-							ButtonBarItem bi = new ButtonBarItem(ButtonBarItemType.Save);
+							ButtonBarItem bi = new ButtonBarItem(ButtonBarItemType.DeleteRow);
 							ButtonBarItemClickEventArgs butArgs = new ButtonBarItemClickEventArgs( bi );
 							OnBarButtonItemClicked(butArgs);
 							process = (butArgs.Handled == false);						
@@ -725,7 +723,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					{
 						GridColumnDescriptor col = table.TableDescriptor.Columns[colIndex];
 						if (col != column &&
-							table.TableDescriptor.GroupedColumns.IndexOf(col.Name) == -1)
+							table.TableDescriptor.GroupedColumns.IndexOf(col.MappingName) == -1)
 						{
 							SortingOrder order = this.GetCurrentSortingOrder(col);
 							if (order != SortingOrder.None)
@@ -754,11 +752,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 				sourceType = args[1];
 
-				// Only the active element key gets its masked colons restored. For example
-				// "SORT:grid:a::b:0" becomes "SORT:grid:a@#b:0", splits into four fields, and the
-				// key reads back as "a:b". Masked colons in the assist element stay as "@#".
+				// The active element key and the assist element get their masked colons restored.
+				// For example "SORT:grid:a::b:0" becomes "SORT:grid:a@#b:0", splits into four
+				// fields, and the key reads back as "a:b".
 				activeElement = args[2].Replace("@#",":");
-				assistElement = args[3];
+				assistElement = args[3].Replace("@#",":");
 			}
 			else
 			{

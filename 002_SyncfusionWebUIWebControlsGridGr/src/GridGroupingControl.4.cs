@@ -362,14 +362,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			// and then selections, so a key in both lists ends up selected.
 			if (!IsEditing)
 			{
-				// The SelectedRows and UnSelectedRows hidden fields must be present in the
-				// request, because ToString is called with no null check. They are rendered only
-				// when not in the designer.
-				string selRecs = Page.Request.Params[RenderID + "SelectedRows"].ToString();
+				// The SelectedRows and UnSelectedRows hidden fields are rendered only when not in
+				// the designer; a request without them (the grid was not rendered) reads as empty.
+				string selRecs = Page.Request.Params[RenderID + "SelectedRows"] ?? "";
 				string[] selRecsArray = null;
 				if (selRecs != "")
 					selRecsArray = selRecs.Split(';');
-				string notSelRecs = Page.Request.Params[RenderID + "UnSelectedRows"].ToString();
+				string notSelRecs = Page.Request.Params[RenderID + "UnSelectedRows"] ?? "";
 				string[] notSelRecsArray = null;
 				// "*" in UnSelectedRows means clear every selection, rather than being a list of
 				// keys.

@@ -550,9 +550,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			{
 				if (!isGrouped)
 				{
-					// The lookup checks by Name but reads by MappingName, so the two are expected
-					// to match for sorted columns.
-					if (gcd.TableDescriptor.SortedColumns[gcd.Name] != null)
+					// Sorted columns are kept by MappingName.
+					if (gcd.TableDescriptor.SortedColumns[gcd.MappingName] != null)
 						hc.SortingImgSrc = GetSortImage(gcd.TableDescriptor.SortedColumns[gcd.MappingName].SortDirection);
 				}
 				else

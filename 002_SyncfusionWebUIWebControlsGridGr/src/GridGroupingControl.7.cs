@@ -120,9 +120,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping {
 					stb.Append("__essentialGrid.GetTopTableElem().focus();\n");
 				}
 
-				// The warning text is placed inside a JavaScript string literal as it stands.
+				// The warning text is encoded for a JavaScript string literal.
 				if(WarningMessage != string.Empty) {
-					stb.Append("window.confirm(\"" + WarningMessage + "\");\n");
+					stb.Append("window.confirm(\"" + HttpUtility.JavaScriptStringEncode(WarningMessage) + "\");\n");
 				}
 
 				stb.Append("\n// -->\n</script>\n");

@@ -1010,16 +1010,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 				grid.OnExceptionRaised(e);
 
-                // Unless a handler cancelled it, the exception text is appended to WarningMessage.
-                // Each message after the first is separated by a backslash-n sequence and not by a
-                // real newline, so the text can go into a script string literal.
+                // Unless a handler cancelled it, the exception text is appended to WarningMessage,
+                // each message after the first on a line of its own.
                 if (!e.Cancel)
                 {
 					string messageBox = e.Exception.Message;
 					if (grid.WarningMessage == string.Empty)
 						grid.WarningMessage = messageBox;
 					else
-						grid.WarningMessage = grid.WarningMessage + "\\n" + messageBox;
+						grid.WarningMessage = grid.WarningMessage + "\n" + messageBox;
 				}
 			}
 

@@ -279,7 +279,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				{
 					if (value != null && _currentRow != null)
 					{
-						if (_currentRow.Record != null && !ReferenceEquals(_currentRow.Record, value.Record))
+						if (_currentRow.Record == null || !ReferenceEquals(_currentRow.Record, value.Record))
 						{
 							_currentRow = value;
 							return;

@@ -19,10 +19,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			if((tcai != null) && (tcai.PropertyFilter != null))
 			{
 				ArrayList al = new ArrayList ();
-				// Each listed name is looked up by name; a name with no matching property adds a
-				// null entry to the result.
+				// Each listed name is looked up by name; a name with no matching property is
+				// left out.
 				foreach (string pName in tcai.PropertyFilter)
-					al.Add(pdc[pName]);
+					if (pdc[pName] != null)
+						al.Add(pdc[pName]);
 				return new PropertyDescriptorCollection((PropertyDescriptor[])al.ToArray(typeof(PropertyDescriptor)));
 				
 			}

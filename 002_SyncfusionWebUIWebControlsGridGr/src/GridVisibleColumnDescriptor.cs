@@ -236,7 +236,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// </returns>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return name == null ? 0 : name.GetHashCode();
 		}
 		#endregion
 

@@ -29,7 +29,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 Image image = holder.Image;
         
                 // The image is encoded into a memory buffer in its stored format (RawFormat)
-                // first, then copied to the response in one write.
+                // first, then copied to the response in one write. An image that can't be
+                // encoded is answered with status 500 and no body.
                 MemoryStream iStream = new MemoryStream();
 
                 try
@@ -39,6 +40,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 catch(Exception ex)
                 {
                     ex.ToString();
+                    iStream = null;
                 }
 
                 if(iStream != null)
@@ -49,7 +51,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 }
 
                 context.ClearError();
-                context.Response.StatusCode = 200;
+                context.Response.StatusCode = iStream != null ? 200 : 500;
                 // A non-reusable image is served only once. Both the holder's image and the
                 // application entry are removed, so a second request with the same id finds
                 // nothing.

@@ -203,8 +203,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 				XmlTextReader xr = new XmlTextReader(f.FileName);
 				xr.XmlResolver = null;
 
-				ApplySchema(xr, Path.GetFileName(f.FileName), "Engine Schema (" + Path.GetFileName(f.FileName) + ")");
-				xr.Close();
+				try
+				{
+					ApplySchema(xr, Path.GetFileName(f.FileName), "Engine Schema (" + Path.GetFileName(f.FileName) + ")");
+				}
+				finally
+				{
+					xr.Close();
+				}
 			}
 		}
 
@@ -266,8 +272,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 				XmlTextReader xr = new XmlTextReader(f.FileName);
 				xr.XmlResolver = null;
 
-				ApplyLookAndFeel(xr, Path.GetFileName(f.FileName), "Look and Feel  (" + Path.GetFileName(f.FileName)+ ")");
-				xr.Close();
+				try
+				{
+					ApplyLookAndFeel(xr, Path.GetFileName(f.FileName), "Look and Feel  (" + Path.GetFileName(f.FileName)+ ")");
+				}
+				finally
+				{
+					xr.Close();
+				}
 			}
 		}
 
@@ -386,8 +398,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 			DataTable dataTable = designTimeDataTable;
 			dummyDataSource = false;
 		
-			// The sampled table is cached until ResetDataSourceTable clears it when DataSource or
-			// DataMember change; the dummy table is built once and reused.
+			// The sampled and the dummy table are cached until ResetDataSourceTable clears them
+			// when DataSource or DataMember change.
 			if (dataTable == null)
 			{
 				if (selectedDataSource != null)
@@ -458,6 +470,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 		private void ResetDataSourceTable()
 		{
 			designTimeDataTable = null;
+			dummyDataTable = null;
+			templateVerbsDirty = true;
 		}
 
 	/// <summary>
@@ -713,6 +727,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 				picker.ListBox.SelectedIndex = 0;
 				picker.ShowDialog();
 				int columnIndex = picker.ListBox.SelectedIndex;
+				picker.Dispose();
 				templateObjects[verb.Index] = columnCollection[columnIndex];
 				templateNamesArray.Add("HeaderTemplate");
 				templateNamesArray.Add("ItemTemplate");
