@@ -110,7 +110,7 @@ namespace Tests
 			}
 
 			// A page publishes a PNG with no key (as MemoryImageControl does), one with a key, and
-			// one that can no longer be encoded.
+			// an icon, whose format has no encoder.
 			public string[] Run()
 			{
 				Page page = new Page();
@@ -120,9 +120,10 @@ namespace Tests
 				System.Drawing.Image image = System.Drawing.Image.FromStream(png);
 				string once = ((string)Get(New("ImageHolder", image, image.Size, page, null), "ImgSrc")).Split('?')[1];
 				string kept = ((string)Get(New("ImageHolder", image, image.Size, page, "key"), "ImgSrc")).Split('?')[1];
-				System.Drawing.Image gone = System.Drawing.Image.FromStream(png);
-				string broken = ((string)Get(New("ImageHolder", gone, gone.Size, page, null), "ImgSrc")).Split('?')[1];
-				gone.Dispose();
+				MemoryStream ico = new MemoryStream();
+				SystemIcons.Application.Save(ico);
+				System.Drawing.Image icon = System.Drawing.Image.FromStream(ico);
+				string broken = ((string)Get(New("ImageHolder", icon, icon.Size, page, null), "ImgSrc")).Split('?')[1];
 				return new[] { Request(once), Request(once), Request(""), Request(kept), Request(kept), Request(broken) };
 			}
 		}
