@@ -497,13 +497,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					{
 						cx = 500;
 						cy = 10;
-						mode = "repeat-y";
 					} 
 					else 
 					{
 						cx = 10;
 						cy = 50;
-						mode = "repeat-x";
 					}
 
 					// A 16-bit format can only be saved as BMP. The image is round-tripped through
