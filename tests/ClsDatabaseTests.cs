@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-	// clsDatabase against MariaDB as ./start-site leaves it (001_WebApplication3/db/schema.sql),
+	// clsDatabase against MariaDB as ./start-site leaves it (WebApplication3/db/schema.sql),
 	// with the app setting of App.config; ExecuteProcedure runs procedures made here in
 	// Pck_UserViews_Test (tests/setup.sql).
 	public class ClsDatabaseTests
