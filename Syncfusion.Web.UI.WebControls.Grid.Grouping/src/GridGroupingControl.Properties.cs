@@ -764,9 +764,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 // Counts the display elements of the top-level group, not the source records.
                 // Group captions and other display rows are included in the total.
-                int c = Table.TopLevelGroup.DisplayElements.Count;
-
-                return c;
+                return Table.TopLevelGroup.DisplayElements.Count;
             }
         }
 
@@ -859,7 +857,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// </remarks>
         [
         Bindable(true), 
-        DefaultValue(12), 
+        DefaultValue(DefaultPageSize), 
         Category("Layout"), 
         Description("Specifies the number of rows to display within a single page of the grid control.")
         ]
@@ -869,14 +867,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object o = ViewState["PageSize"];
                 if (o == null)
-                    return 12;
+                    return DefaultPageSize;
                 else
                     return (int) o;
             }
             set
             {
                 // Assignment is delegated to SetPageSize, which decides what is stored. The getter
-                // returns 12 when nothing has been stored.
+                // returns DefaultPageSize when nothing has been stored.
                 SetPageSize(value);
             }
         }
@@ -1065,12 +1063,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                al += value;
+                queryValueHandler += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                al -= value;
+                queryValueHandler -= value;
             }
         }
         /// <summary>
@@ -1081,8 +1079,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         {
             // Does nothing when no handler is attached. Callers cannot tell from this method
             // whether the event was handled.
-            if (al != null)
-                al(this, e);
+            if (queryValueHandler != null)
+                queryValueHandler(this, e);
         }
         /// <summary>
         /// Manually raises the <see cref="QueryValue"/> event.
@@ -1103,12 +1101,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                am += value;
+                saveValueHandler += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                am -= value;
+                saveValueHandler -= value;
             }
         }
         /// <summary>
@@ -1118,8 +1116,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         protected virtual void OnSaveValue(FieldValueEventArgs e)
         {
             // Does nothing when no handler is attached, the same as OnQueryValue.
-            if (am != null)
-                am(this, e);
+            if (saveValueHandler != null)
+                saveValueHandler(this, e);
         }
         /// <summary>
         /// Manually raises the <see cref="SaveValue"/> event.

@@ -79,12 +79,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add 
 			{
-				bm += value;
+				recordDeletedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
             remove
 			{
-				bm -= value;
+				recordDeletedHandler -= value;
 			}
 		}
 
@@ -96,8 +96,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		{
 			// Raising does nothing when no handler is attached. The same pattern is used in every
 			// raise method below.
-			if (bm != null)
-				bm(this, e);
+			if (recordDeletedHandler != null)
+				recordDeletedHandler(this, e);
 		}
 
         // TableEventHandler event
@@ -111,12 +111,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add 
 			{
-				bn += value;
+				invalidatingSummariesHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
             remove
 			{
-				bn -= value;
+				invalidatingSummariesHandler -= value;
 			}
 		}
 
@@ -126,8 +126,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <param name="e">The event data.</param>
 		protected virtual void OnInvalidatingSummaries(Syncfusion.Grouping.TableEventArgs e)
 		{
-			if (bn != null)
-				bn(this, e);
+			if (invalidatingSummariesHandler != null)
+				invalidatingSummariesHandler(this, e);
 		}
 
 		// RecordValueChangingEventHandler event
@@ -141,12 +141,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add 
 			{
-				bo += value;
+				recordValueChangingHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
             remove
 			{
-				bo -= value;
+				recordValueChangingHandler -= value;
 			}
 		}
 
@@ -156,8 +156,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <param name="e">The event data.</param>
 		protected virtual void OnRecordValueChanging(Syncfusion.Grouping.RecordValueChangingEventArgs e)
 		{
-			if (bo != null)
-				bo(this, e);
+			if (recordValueChangingHandler != null)
+				recordValueChangingHandler(this, e);
 		}
 
 		// TableEventHandler event
@@ -171,12 +171,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add 
 			{
-				bp += value;
+				categorizingRecordsHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
             remove
 			{
-				bp -= value;
+				categorizingRecordsHandler -= value;
 			}
 		}
 
@@ -186,8 +186,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <param name="e">The event data.</param>
 		protected virtual void OnCategorizingRecords(Syncfusion.Grouping.TableEventArgs e)
 		{
-			if (bp != null)
-				bp(this, e);
+			if (categorizingRecordsHandler != null)
+				categorizingRecordsHandler(this, e);
 		}
 
 		// GroupEventHandler event
@@ -201,12 +201,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add 
 			{
-				bq += value;
+				sortingItemsInGroupHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
             remove
 			{
-				bq -= value;
+				sortingItemsInGroupHandler -= value;
 			}
 		}
 
@@ -216,8 +216,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <param name="e">The event data.</param>
 		protected virtual void OnSortingItemsInGroup(Syncfusion.Grouping.GroupEventArgs e)
 		{
-			if (bq != null)
-				bq(this, e);
+			if (sortingItemsInGroupHandler != null)
+				sortingItemsInGroupHandler(this, e);
 		}
 
 		// RecordEventHandler event
@@ -231,12 +231,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add 
 			{
-				br += value;
+				recordCollapsingHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
             remove
 			{
-				br -= value;
+				recordCollapsingHandler -= value;
 			}
 		}
 
@@ -246,8 +246,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <param name="e">The event data.</param>
 		protected virtual void OnRecordCollapsing(Syncfusion.Grouping.RecordEventArgs e)
 		{
-			if (br != null)
-				br(this, e);
+			if (recordCollapsingHandler != null)
+				recordCollapsingHandler(this, e);
 		}
 
 		// ExceptionRaisedEventHandler event
@@ -261,12 +261,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add 
 			{
-				bs += value;
+				exceptionRaisedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
             remove
 			{
-				bs -= value;
+				exceptionRaisedHandler -= value;
 			}
 		}
 
@@ -276,8 +276,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <param name="e">The event data.</param>
 		protected virtual void OnExceptionRaised(Syncfusion.Grouping.ExceptionRaisedEventArgs e)
 		{
-			if (bs != null)
-				bs(this, e);
+			if (exceptionRaisedHandler != null)
+				exceptionRaisedHandler(this, e);
 		}
 
 		// RecordEventHandler event
@@ -291,12 +291,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add 
 			{
-				bt += value;
+				recordExpandedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
             remove
 			{
-				bt -= value;
+				recordExpandedHandler -= value;
 			}
 		}
 
@@ -306,8 +306,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <param name="e">The event data.</param>
 		protected virtual void OnRecordExpanded(Syncfusion.Grouping.RecordEventArgs e)
 		{
-			if (bt != null)
-				bt(this, e);
+			if (recordExpandedHandler != null)
+				recordExpandedHandler(this, e);
 		}
 
 		// GroupEventHandler event
@@ -321,12 +321,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add 
 			{
-				bu += value;
+				groupCollapsedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
             remove
 			{
-				bu -= value;
+				groupCollapsedHandler -= value;
 			}
 		}
 
@@ -336,8 +336,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <param name="e">The event data.</param>
 		protected virtual void OnGroupCollapsed(Syncfusion.Grouping.GroupEventArgs e)
 		{
-			if (bu != null)
-				bu(this, e);
+			if (groupCollapsedHandler != null)
+				groupCollapsedHandler(this, e);
 		}
 
 		// SelectedRecordsChangedEventHandler event
@@ -349,12 +349,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add 
 			{
-				bv += value;
+				selectedRecordsChangingHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
             remove
 			{
-				bv -= value;
+				selectedRecordsChangingHandler -= value;
 			}
 		}
 
@@ -364,8 +364,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <param name="e">The event data.</param>
 		protected virtual void OnSelectedRecordsChanging(Syncfusion.Grouping.SelectedRecordsChangedEventArgs e)
 		{
-			if (bv != null)
-				bv(this, e);
+			if (selectedRecordsChangingHandler != null)
+				selectedRecordsChangingHandler(this, e);
 		}
 
 		// TableListChangedEventHandler event
@@ -379,12 +379,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add 
 			{
-				bw += value;
+				sourceListListChangedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
             remove
 			{
-				bw -= value;
+				sourceListListChangedHandler -= value;
 			}
 		}
 
@@ -394,8 +394,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <param name="e">The event data.</param>
 		protected virtual void OnSourceListListChanged(Syncfusion.Grouping.TableListChangedEventArgs e)
 		{
-			if (bw != null)
-				bw(this, e);
+			if (sourceListListChangedHandler != null)
+				sourceListListChangedHandler(this, e);
 		}
 
 		// TableEventHandler event
@@ -409,12 +409,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add 
 			{
-				bx += value;
+				invalidatingCountersHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
             remove
 			{
-				bx -= value;
+				invalidatingCountersHandler -= value;
 			}
 		}
 
@@ -424,8 +424,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <param name="e">The event data.</param>
 		protected virtual void OnInvalidatingCounters(Syncfusion.Grouping.TableEventArgs e)
 		{
-			if (bx != null)
-				bx(this, e);
+			if (invalidatingCountersHandler != null)
+				invalidatingCountersHandler(this, e);
 		}
 
 		// RecordEventHandler event
@@ -439,12 +439,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add 
 			{
-				bz += value;
+				recordDeletingHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
             remove
 			{
-				bz -= value;
+				recordDeletingHandler -= value;
 			}
 		}
 
@@ -454,8 +454,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <param name="e">The event data.</param>
 		protected virtual void OnRecordDeleting(Syncfusion.Grouping.RecordEventArgs e)
 		{
-			if (bz != null)
-				bz(this, e);
+			if (recordDeletingHandler != null)
+				recordDeletingHandler(this, e);
 		}
 
 		// GroupEventHandler event
@@ -469,12 +469,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add 
 			{
-				ca += value;
+				sortedItemsInGroupHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
             remove
 			{
-				ca -= value;
+				sortedItemsInGroupHandler -= value;
 			}
 		}
 
@@ -484,8 +484,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <param name="e">The event data.</param>
 		protected virtual void OnSortedItemsInGroup(Syncfusion.Grouping.GroupEventArgs e)
 		{
-			if (ca != null)
-				ca(this, e);
+			if (sortedItemsInGroupHandler != null)
+				sortedItemsInGroupHandler(this, e);
 		}
 
 		// GroupEventHandler event
@@ -499,12 +499,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add 
 			{
-				cb += value;
+				groupExpandingHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
             remove
 			{
-				cb -= value;
+				groupExpandingHandler -= value;
 			}
 		}
 
@@ -514,8 +514,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <param name="e">The event data.</param>
 		protected virtual void OnGroupExpanding(Syncfusion.Grouping.GroupEventArgs e)
 		{
-			if (cb != null)
-				cb(this, e);
+			if (groupExpandingHandler != null)
+				groupExpandingHandler(this, e);
 		}
 
 		// GroupEventHandler event
@@ -529,12 +529,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add 
 			{
-				cc += value;
+				groupSummaryInvalidatedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
             remove
 			{
-				cc -= value;
+				groupSummaryInvalidatedHandler -= value;
 			}
 		}
 
@@ -544,8 +544,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <param name="e">The event data.</param>
 		protected virtual void OnGroupSummaryInvalidated(Syncfusion.Grouping.GroupEventArgs e)
 		{
-			if (cc != null)
-				cc(this, e);
+			if (groupSummaryInvalidatedHandler != null)
+				groupSummaryInvalidatedHandler(this, e);
 		}
 
 		#endregion

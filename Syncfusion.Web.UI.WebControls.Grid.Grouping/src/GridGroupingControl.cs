@@ -45,6 +45,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		internal const string GridVirtualDir = "/Syncfusion/Resources/GroupingGridWeb/";
 		internal const string ImagesDir = "Images/";
 		internal const string ScriptsDir = "Scripts/";
+		/// <summary>
+		/// Rows per page when PageSize was never set; such a size is not kept in the view state.
+		/// </summary>
+		internal const int DefaultPageSize = 12;
 
 		private readonly string EssentialGridScriptKey		= "EssentialGridScript";
 		private readonly string EssentialGridDnDScriptKey	= "EssentialGridDnDScript";
@@ -142,6 +146,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		private GroupEventHandler groupSummaryInvalidatedHandler;
 		private GroupEventHandler groupCategorizedHandler;
 		private GroupEventHandler groupCountersInvalidatedHandler;
+		private RecordEventHandler recordDeletedHandler;
+		private TableEventHandler invalidatingSummariesHandler;
+		private TableEventHandler categorizingRecordsHandler;
+		private TableEventHandler invalidatingCountersHandler;
+		private GroupEventHandler sortingItemsInGroupHandler;
+		private GroupEventHandler sortedItemsInGroupHandler;
 
 		internal TableEventsTarget EventsTarget;
 
