@@ -8,15 +8,12 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Xml.Serialization;
-using Size = System.Web.UI.WebControls.Unit;
-using Color = System.Drawing.Color;
 using System.Web.Util;
 
 using Syncfusion.Documentation;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Web.UI.WebControls.Grid.Grouping.Design;
-using PageSizeEventHandler = Syncfusion.Web.UI.WebControls.Grid.Grouping.PageSizeEventHandler;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 {
@@ -74,14 +71,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						// values are not lost when the rows are reordered.
 						this.CheckBrowseMode();
 
-						GridTable table_ = null;
+						GridTable table = null;
 						bool fromColumnHeader;
-						GridColumnDescriptor column = Utils.GetColumnFromKey(activeElement, this.Table, out table_, out fromColumnHeader);
+						GridColumnDescriptor column = Utils.GetColumnFromKey(activeElement, this.Table, out table, out fromColumnHeader);
 						// The column is dereferenced without a null check, so a key that matches
 						// no column throws here. The RESIZECOLUMN case is the only one that guards
 						// against a null column.
 						if(column.TableDescriptor.TableOptions.AllowSortColumns)
-							this.ChangeSorting(column, table_, fromColumnHeader);
+							this.ChangeSorting(column, table, fromColumnHeader);
 
 						return;
 					}
@@ -98,10 +95,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						this.CheckBrowseMode();
 
 						GridTable table;
-						bool fromColumnHeader2;
+						bool fromColumnHeader;
 
 						GridColumnDescriptor sourceColumn = 
-							Utils.GetColumnFromKey( activeElement, Table, out table, out fromColumnHeader2);
+							Utils.GetColumnFromKey( activeElement, Table, out table, out fromColumnHeader);
 
 						// A value of -1 appends the column after the existing group columns. Any
 						// other value is the insert position among them.
@@ -141,10 +138,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						this.CheckBrowseMode();
 
 						GridTable table;
-						bool fromColumnHeader2;
+						bool fromColumnHeader;
 
 						GridColumnDescriptor sourceColumn = 
-							Utils.GetColumnFromKey( activeElement, Table, out table, out fromColumnHeader2);
+							Utils.GetColumnFromKey( activeElement, Table, out table, out fromColumnHeader);
 
 						// The assist element gives the column index the ungrouped column should
 						// move to. A value of -1 keeps it where it is.
@@ -901,7 +898,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 		internal void OnSerialPropertiesChanged()
 		{
-			// raise designer change notifications after the object is serialized (after IDesignSerializationService.Serialize was called)
+			// raise designer change notifications after the object is serialized (after IDesignerSerializationService.Serialize was called)
 			this.NotifyDesignerOfChanges();
 		}
 

@@ -157,9 +157,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		private void LoadSelectedRecords(ArrayList selRecsList)
 		{
 			Record rec;
-			foreach(string rec_ in selRecsList)
+			foreach(string recordKey in selRecsList)
 			{
-				rec = Utils.GetTableElementFromKey(rec_, this.Table) as Record;
+				rec = Utils.GetTableElementFromKey(recordKey, this.Table) as Record;
 				if (rec != null) 
 					rec.SetSelected(true);
 			}
@@ -205,13 +205,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				object[] columnDirections = new object[table.TableDescriptor.SortedColumns.Count];
 
 				int counter = -1;
-				foreach(SortColumnDescriptor columnSortDesciptor in table.TableDescriptor.SortedColumns)
+				foreach(SortColumnDescriptor sortColumnDescriptor in table.TableDescriptor.SortedColumns)
 				{
 					counter++;
-					columnNames[counter] = columnSortDesciptor.Name;
+					columnNames[counter] = sortColumnDescriptor.Name;
 					// Written as 1 for ascending and 0 otherwise, which LoadSortColumnsInfo reads
 					// back.
-					columnDirections[counter] = columnSortDesciptor.SortDirection == ListSortDirection.Ascending?1:0;
+					columnDirections[counter] = sortColumnDescriptor.SortDirection == ListSortDirection.Ascending?1:0;
 				}
 				sortedInfo[0] = Utils.GetTableKey(table);
 				sortedInfo[1] = columnNames;
@@ -244,7 +244,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					columnNames[counter] = columnDescriptor.Name;
 					// Written as false for ascending and true for descending, which
 					// LoadGroupedColumnsInfo casts back to a ListSortDirection.
-					columnDirections[counter] = columnDescriptor.SortDirection == ListSortDirection.Ascending?false:true;
+					columnDirections[counter] = columnDescriptor.SortDirection != ListSortDirection.Ascending;
 				}
 				groupedInfo[0] = Utils.GetTableKey(table);
 				groupedInfo[1] = columnNames;
@@ -343,7 +343,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			if (Page.Request.Params[RenderID + "CurrentRow"] != null &&
 				Page.Request.Params[RenderID + "CurrentRow"] != "")
 			{
-				object element = Utils.GetTableElement(Page.Request.Params[RenderID + "CurrentRow"].ToString(), Table);
+				object element = Utils.GetTableElement(Page.Request.Params[RenderID + "CurrentRow"], Table);
 				if (element != null)
 					Table.CurrentElement = element as Element;
 			}
@@ -426,23 +426,23 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			// 1st element in the array, indicates whether the stuff in the arraylist is expanded 
 			// or collapsed stuff, which implies that the default is the opposite
 			object[] expState = new object[2];
-			ArrayList retList = new ArrayList();
-			ArrayList nonstandardList = new ArrayList();
-			GetExpandedStateOfElement(Table.TopLevelGroup, retList, nonstandardList, 1);
+			ArrayList expandedList = new ArrayList();
+			ArrayList collapsedList = new ArrayList();
+			GetExpandedStateOfElement(Table.TopLevelGroup, expandedList, collapsedList, 1);
 			// The shorter list is kept. With expState[0] true, the listed ids are exceptions to an
 			// all-collapsed default. For example, 3 expanded and 50 collapsed saves only the 3
 			// expanded ids.
-			if (retList.Count <= nonstandardList.Count)
+			if (expandedList.Count <= collapsedList.Count)
 			{
 				expState[0] = true;
-				expState[1] = GetElementIdsList(retList);
+				expState[1] = GetElementIdsList(expandedList);
 
 				return expState;
 			}
 			else
 			{
 				expState[0] = false;
-				expState[1] = GetElementIdsList(nonstandardList);
+				expState[1] = GetElementIdsList(collapsedList);
 
 				return expState;
 			}
@@ -565,11 +565,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				// now set all the rows that do not have the default state to not default
 				// if the default state is collapsed, then expand those that are not currently
 				// expanded
-				object[] expandedList = expState[1] as object[];
+				object[] rowIds = expState[1] as object[];
 
 				object element;
 				// expState[1] must hold string keys. A null list would throw here.
-				foreach(string rowId in expandedList)
+				foreach(string rowId in rowIds)
 				{
 					element = Utils.GetTableElementFromKey(rowId, Table);
 					if (element != null)
@@ -793,10 +793,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			{
 				xmlSerializer = new XmlSerializer(engine.GetType());
 			}
-			GridEngine enc = xmlSerializer.Deserialize(sr) as GridEngine;
+			GridEngine loadedEngine = xmlSerializer.Deserialize(sr) as GridEngine;
 			// The engine is updated from the deserialized copy rather than replaced, so existing
 			// references to it stay valid.
-			engine.InitializeFrom(enc);
+			engine.InitializeFrom(loadedEngine);
 		}
 
 		public object SaveState()
@@ -1002,7 +1002,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 			if (table.TableOptions.AllowDragColumns)
 			{
-				int num = 0;
 				for(int j = 0; j < table.TableDescriptor.VisibleColumns.Count; j++)
 				{
 					GridColumnDescriptor gcd = table.TableDescriptor.Columns[table.TableDescriptor.VisibleColumns[j].Name];
@@ -1018,7 +1017,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						headerStyle.BorderStyle = BorderStyle.NotSet;
 						headerStyle.BorderWidth = Unit.Empty;
 						RenderDraggingHeader(writer, table, gcd, headerStyle);
-						num++;
 					}
 				}
 				foreach(RelationDescriptor rdesc in table.TableDescriptor.Relations)
@@ -1083,17 +1081,17 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						}
 					}
 					HeaderControl hc = (!FlatStyle && HotTrack)?(cell.Controls[i] as HeaderControl):null;
-					string temp = "";
+					string prevCssClass = "";
 					if (hc != null)
 					{
-						temp = hc.CssClass;
+						prevCssClass = hc.CssClass;
 						// The class is swapped temporarily for the drag CSS class and then put
 						// back.
 						hc.CssClass = RenderID + "DH";
 					}
 					cell.Controls[i].RenderControl(writer);
 					if (hc != null)
-						hc.CssClass = temp;
+						hc.CssClass = prevCssClass;
 
 					if (ctl != null)
 					{
