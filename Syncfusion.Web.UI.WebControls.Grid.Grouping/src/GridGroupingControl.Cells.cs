@@ -183,9 +183,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						else
 							AddStyleAttributes(btnRow.Style, GetExpandButtonStyleAttributes());
 
-						int bs = 14;
-						btnRow.Style.Add("height", bs.ToString());
-						btnRow.Style.Add("width", bs.ToString());
+						int buttonSize = 14;
+						btnRow.Style.Add("height", buttonSize.ToString());
+						btnRow.Style.Add("width", buttonSize.ToString());
 
 						btnRow.ImgSrc = isExpanded ? Images.EBCollapse : Images.EBExpand;
 
@@ -365,8 +365,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					}
 					else if (isCurContentRow && IsEditing)			// record edit mode
 					{
-						GridCheckBoxCell ddcCell = ((GridCheckBoxCell)cell);
-						CheckBox ctrl = ddcCell.CheckBox;
+						GridCheckBoxCell checkBoxCell = ((GridCheckBoxCell)cell);
+						CheckBox ctrl = checkBoxCell.CheckBox;
 
 						GridRenderUtils.InitCheckBoxFromStyle(ctrl, style);
 						GridRenderUtils.InitRecordEditModeControl(ctrl, this, gcd, gridRow);
@@ -381,8 +381,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					}
 					else if (isCurContentRow && IsEditing)			// record edit mode
 					{
-						GridNumericTextBoxCell ddcCell = ((GridNumericTextBoxCell)cell);
-						NumericTextBox ctrl = ddcCell.NumericTextBox;
+						GridNumericTextBoxCell numericTextBoxCell = ((GridNumericTextBoxCell)cell);
+						NumericTextBox ctrl = numericTextBoxCell.NumericTextBox;
 
 						GridRenderUtils.InitNumericUpDownFromStyle(ctrl, style);
 						GridRenderUtils.InitRecordEditModeControl(ctrl, this, gcd, gridRow);
@@ -397,8 +397,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					}
 					else if (isCurContentRow && IsEditing)			// record edit mode
 					{
-						GridCurrencyTextBoxCell ddcCell = ((GridCurrencyTextBoxCell)cell);
-						CurrencyTextBox ctrl = ddcCell.CurrencyTextBox;
+						GridCurrencyTextBoxCell currencyTextBoxCell = ((GridCurrencyTextBoxCell)cell);
+						CurrencyTextBox ctrl = currencyTextBoxCell.CurrencyTextBox;
 
 						GridRenderUtils.InitCurrencyTextBoxFromStyle(ctrl, style);
 						GridRenderUtils.InitRecordEditModeControl(ctrl, this, gcd, gridRow);
@@ -413,8 +413,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					}
 					else if (isCurContentRow && IsEditing)			// record edit mode
 					{
-						GridMaskedEditTextBoxCell ddcCell = ((GridMaskedEditTextBoxCell)cell);
-						MaskedEditTextBox ctrl = ddcCell.MaskedEditTextBox;
+						GridMaskedEditTextBoxCell maskedEditTextBoxCell = ((GridMaskedEditTextBoxCell)cell);
+						MaskedEditTextBox ctrl = maskedEditTextBoxCell.MaskedEditTextBox;
 
 						GridRenderUtils.InitMaskEditFromStyle(ctrl, style);
 						GridRenderUtils.InitRecordEditModeControl(ctrl, this, gcd, gridRow);
@@ -430,8 +430,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					}
 					else if (isCurContentRow && IsEditing)			// record edit mode
 					{
-						GridDropDownListCell ddcCell = ((GridDropDownListCell)cell);
-                        DerivedDropDownList ctrl = (DerivedDropDownList)ddcCell.DropDownList;
+						GridDropDownListCell dropDownListCell = ((GridDropDownListCell)cell);
+                        DerivedDropDownList ctrl = (DerivedDropDownList)dropDownListCell.DropDownList;
 
 						bool hasCurrentChoice;
 						GridRenderUtils.FillWithChoices(ctrl, style, out hasCurrentChoice);
@@ -447,8 +447,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					}
 					else if (isCurContentRow && IsEditing)			// record edit mode
 					{
-						GridRadioButtonListCell ddcCell = ((GridRadioButtonListCell)cell);
-                        DerivedRadioButtonList ctrl = (DerivedRadioButtonList)ddcCell.RadioButtonList;
+						GridRadioButtonListCell radioButtonListCell = ((GridRadioButtonListCell)cell);
+                        DerivedRadioButtonList ctrl = (DerivedRadioButtonList)radioButtonListCell.RadioButtonList;
 
 						bool hasCurrentChoice;
 						GridRenderUtils.InitRadioButtonListFromStyle(ctrl, style, out hasCurrentChoice);
@@ -509,8 +509,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					}
 					else
 					{
-						object val = style.CellValue;
-						System.Drawing.Image img = GridImageUtil.ConvertToImage(val);
+						System.Drawing.Image img = GridImageUtil.ConvertToImage(style.CellValue);
 						MemoryImageControl ctrl = new MemoryImageControl(cell, img, style.ImageSize,style.ImageSizeMode, this.Page);
 						cell.Controls.Add(ctrl);
 					}
@@ -558,7 +557,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					hc.SortingImgSrc = GetSortImage(table.TableDescriptor.GroupedColumns[gcd.MappingName].SortDirection);
 			}
 
-			if (ShowHeaderGroupingIndicators == true)
+			if (ShowHeaderGroupingIndicators)
 			{
 				// The image shows the action a click performs: a header not yet grouped shows the
 				// group image, a grouped one shows the ungroup image.

@@ -297,18 +297,18 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             // When an indent column takes the place of the hidden row header, or there is more
             // than one indent column, the first data column is made one indent narrower. For
             // example, a width of 100 with an indent width of 16 gives 84. This happens once only,
-            // which width_corrected tracks.
-            bool indickPushed = (!rowHeaderVisible && indentColCount > 0) || indentColCount > 1;
+            // which widthCorrected tracks.
+            bool narrowFirstDataColumn = (!rowHeaderVisible && indentColCount > 0) || indentColCount > 1;
 
             TableColGroup colGroup = new TableColGroup();
-            bool width_corrected = false;
+            bool widthCorrected = false;
             for (int i = 1; i <= visibleColsCount; i++)
             {
                 TableColGroupCol col = null;
                 // Column 1 is the row header when it is visible. The remaining columns up to
                 // indentColCount are indents, and the rest map to the visible data columns in
                 // order.
-                if (i == 1 && rowHeaderVisible != false)
+                if (i == 1 && rowHeaderVisible)
                 {
                     col = new TableColGroupCol(gTable.DefaultRowHeaderWidth);
                 }
@@ -319,14 +319,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 else
                 {
                     int colIndex = i - indentColCount - 1;
-                    string index = gTable.TableDescriptor.VisibleColumns[colIndex].Name;
-                    GridColumnDescriptor gcd = gTable.TableDescriptor.Columns[index];
+                    string columnName = gTable.TableDescriptor.VisibleColumns[colIndex].Name;
+                    GridColumnDescriptor gcd = gTable.TableDescriptor.Columns[columnName];
                     int colWidth = gcd.Width;
-                    if (width_corrected == false)
+                    if (widthCorrected == false)
                     {
-                        if (indickPushed)
+                        if (narrowFirstDataColumn)
                         {
-                            width_corrected = true;
+                            widthCorrected = true;
                             colWidth -= gTable.DefaultIndentWidth;
                         }
                     }
@@ -611,7 +611,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             GridTableCellStyleInfo rowStyle = gTable.GetTableCellStyle(rowIndex, -1);
             InitRowFromRowStyle(tr, rowStyle);
 
-            Record currentRecord = Table.CurrentRecord;
             // Error message rows are never added to the selected rows, even when their record is
             // selected.
             if (e.ParentRecord != null && e.ParentRecord.IsSelected() && IsSelectionOn() && e.Kind != DisplayElementKind.ErrorMessage)
@@ -731,11 +730,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             topLevelTable.Rows.Add(GroupHeaderRow);
         }
         
-        private void AddGroupHeaderRows(Table table, GridTable gtable, string GroupDropAreaText)
+        private void AddGroupHeaderRows(Table table, GridTable gtable, string groupDropAreaText)
         {
             TableRow TheFirstRowOfGroupHeader = new TableRow();
             table.Rows.Add(TheFirstRowOfGroupHeader);
-            TheFirstRowOfGroupHeader.Attributes.Add("id", RenderID.ToString() + Utils.GetTableKey(gtable) + "groupdroparea");
+            TheFirstRowOfGroupHeader.Attributes.Add("id", RenderID + Utils.GetTableKey(gtable) + "groupdroparea");
             TheFirstRowOfGroupHeader.Height = gtable.DefaultColumnHeaderRowHeight;
 
             TableCell InitialKeyCell = new TableCell();
@@ -752,7 +751,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 WebControl c = new WebControl(HtmlTextWriterTag.Div);
                 c.Attributes.Add("nowrap", "");
                 c.Style.Add("overflow", "hidden");
-                LiteralControl l = new LiteralControl(GroupDropAreaText);
+                LiteralControl l = new LiteralControl(groupDropAreaText);
                 c.ToolTip = this.GroupDropAreaTextTooltip;
                 c.Controls.Add(l);
                 GroupDropAreaCell.Controls.Add(c);
@@ -790,7 +789,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 if (r.RelationKind == RelationKind.RelatedMasterDetails)
                 {
-                    AddGroupHeaderRows(table, gtable.RelatedTables[r.Name] as GridTable, GroupDropAreaText);
+                    AddGroupHeaderRows(table, gtable.RelatedTables[r.Name] as GridTable, groupDropAreaText);
                 }
             }
         }
@@ -841,7 +840,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                                 // child table only while rendering it. It is then restored so
                                 // later rows see the previous value.
                                 ChildTable old = nt.ChildTable.ParentTable.FilteredChildTable;
-                                nt.ChildTable.ParentTable.FilteredChildTable = (ChildTable)nt.ChildTable;
+                                nt.ChildTable.ParentTable.FilteredChildTable = nt.ChildTable;
                                 RenderAll(webTable, nt.ChildTable.ParentTable, nt.ChildTable);
                                 nt.ChildTable.ParentTable.FilteredChildTable = old;
                                 cell.Controls.Add(webTable);

@@ -95,7 +95,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping {
 				// The grid must be added to the collection and every gridTables entry set before
 				// Init runs, because Init works on the state built above.
 				stb.Append("__EssentialGridCollection.Add(__essentialGrid);\n");
-				string j = "getElementById";
+				string getElementById = "getElementById";
 				stb.Append("__essentialGrid.Init();\n");
 				// Selection is initialized only after Init, since it relies on the rows already
 				// being set up on the client.
@@ -106,9 +106,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping {
 				// is RenderID followed by "CurrentRow". MoveTo is called only when that input is
 				// non-empty and its row element exists.
 				if(CurrentRow != null) {
-					stb.Append("var input = document." + j + "(\"" + RenderID + "\" + \"CurrentRow\");\n");
+					stb.Append("var input = document." + getElementById + "(\"" + RenderID + "\" + \"CurrentRow\");\n");
 					stb.Append("var tr = null;\n");
-					stb.Append("if(input != null && input.value != \"\") tr = document." + j + "(input.value);\n");
+					stb.Append("if(input != null && input.value != \"\") tr = document." + getElementById + "(input.value);\n");
 					stb.Append("if(tr != null) __essentialGrid.MoveTo(tr, false, false, false);\n");
 				}
 				// Form edit mode takes priority over forceFocusOnGrid, so the grid table never
@@ -283,8 +283,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping {
 			if(FlatStyle || HotTrack) {
 				if(Appearance.ColumnHeaderCell.HasBorders) {
 					Syncfusion.Windows.Forms.Grid.GridBordersInfo borders = Appearance.ColumnHeaderCell.Borders;
-					string style = borders.Left.Style.ToString();
-					attributes.Add("border-style", style);
+					attributes.Add("border-style", borders.Left.Style.ToString());
 					attributes.Add("border-width", borders.Left.Width.ToString());
 					attributes.Add("border-color", ColorTranslator.ToHtml(borders.Left.Color));
 				}

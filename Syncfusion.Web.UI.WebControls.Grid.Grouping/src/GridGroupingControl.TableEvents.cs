@@ -1014,11 +1014,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 // each message after the first on a line of its own.
                 if (!e.Cancel)
                 {
-					string messageBox = e.Exception.Message;
+					string message = e.Exception.Message;
 					if (grid.WarningMessage == string.Empty)
-						grid.WarningMessage = messageBox;
+						grid.WarningMessage = message;
 					else
-						grid.WarningMessage = grid.WarningMessage + "\n" + messageBox;
+						grid.WarningMessage = grid.WarningMessage + "\n" + message;
 				}
 			}
 
