@@ -414,24 +414,24 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		{
 			if (Grid == null)
 				return string.Empty;
-			ButtonTooltips t = Grid.ButtonTooltips;
+			ButtonTooltips tooltips = Grid.ButtonTooltips;
 			switch (buttonBarItemType)
 			{
-				case ButtonBarItemType.MoveFirst: return t.FirstRow;
-				case ButtonBarItemType.MovePrevPage: return t.PreviousPage;
-				case ButtonBarItemType.MovePrev: return t.PreviousRow;
-				case ButtonBarItemType.ChangePageSize: return t.ChangePageSize;
-				case ButtonBarItemType.MoveNext: return t.NextRow;
-				case ButtonBarItemType.MoveNextPage: return t.NextPage;
-				case ButtonBarItemType.MoveLast: return t.LastRow;
+				case ButtonBarItemType.MoveFirst: return tooltips.FirstRow;
+				case ButtonBarItemType.MovePrevPage: return tooltips.PreviousPage;
+				case ButtonBarItemType.MovePrev: return tooltips.PreviousRow;
+				case ButtonBarItemType.ChangePageSize: return tooltips.ChangePageSize;
+				case ButtonBarItemType.MoveNext: return tooltips.NextRow;
+				case ButtonBarItemType.MoveNextPage: return tooltips.NextPage;
+				case ButtonBarItemType.MoveLast: return tooltips.LastRow;
 				case ButtonBarItemType.PageIndexes:
-				case ButtonBarItemType.SelectPage: return t.PageIndex;
-				case ButtonBarItemType.GoToPage: return t.GoToPage;
-				case ButtonBarItemType.EditRow: return t.EditRow;
-				case ButtonBarItemType.DeleteRow: return t.DeleteRow;
-				case ButtonBarItemType.Refresh: return t.Refresh;
-				case ButtonBarItemType.Save: return t.SaveChanges;
-				case ButtonBarItemType.Cancel: return t.CancelChanges;
+				case ButtonBarItemType.SelectPage: return tooltips.PageIndex;
+				case ButtonBarItemType.GoToPage: return tooltips.GoToPage;
+				case ButtonBarItemType.EditRow: return tooltips.EditRow;
+				case ButtonBarItemType.DeleteRow: return tooltips.DeleteRow;
+				case ButtonBarItemType.Refresh: return tooltips.Refresh;
+				case ButtonBarItemType.Save: return tooltips.SaveChanges;
+				case ButtonBarItemType.Cancel: return tooltips.CancelChanges;
 				default: return string.Empty;
 			}
 		}

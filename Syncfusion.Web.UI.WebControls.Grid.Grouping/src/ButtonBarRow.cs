@@ -261,7 +261,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			editCtrl.Attributes.Add("id",cName);
 			// An empty value leaves the value attribute off, so the box starts blank.
 			if(val != null && val!="")
-				editCtrl.Attributes.Add("value",val.ToString());
+				editCtrl.Attributes.Add("value",val);
 			if(!enabled)
 				editCtrl.Enabled = false;
 
@@ -289,19 +289,18 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			RenderUtils.AddIndentCellToRow(row, bbitem.HorizontalIndent);
 			TableCell cell =RenderUtils.AddCellToRow(row);
 
-			System.Collections.ArrayList arr = new System.Collections.ArrayList();
+			System.Collections.ArrayList pageNumbers = new System.Collections.ArrayList();
 			System.Collections.ArrayList displayStrings = new System.Collections.ArrayList();
-			int cPages = control.CurrentPage;
 			for(int j = 0,pages = control.Pages; j< pages;j++)
 			{
-				arr.Add(j+1);
+				pageNumbers.Add(j+1);
 				displayStrings.Add("Page "+(j+1).ToString());
 			}
 
 			RenderUtils.AddComboBoxToCell(
 				cell, 
 				control.Enabled,
-				arr,
+				pageNumbers,
 				displayStrings,
 				control.CurrentPage-1,
 				bbitem.GetBtnHandlerName()+"(event, this, \""+control.RenderID +"\", \""+CreateBarButtonID()+"\")",

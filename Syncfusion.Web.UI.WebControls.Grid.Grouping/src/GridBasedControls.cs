@@ -100,8 +100,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		{
 			// DateTime.Parse uses the current thread culture and throws FormatException on empty
 			// or unparsable text. The cell text therefore has to hold a date before this runs.
-			DateTime dt = DateTime.Parse(style.Text);
-			ddCal.Value = dt;
+			ddCal.Value = DateTime.Parse(style.Text);
 			ddCal.CustomFormat = style.Format;
         }
 
@@ -156,8 +155,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			if (GridUtil.IsEmpty(checkedValue))
 				checkedValue = "1";
 
-			// TriState is read but not used. The box is only ever set fully checked or unchecked.
-			bool triState = style.TriState;
+			// The box is only ever set fully checked or unchecked.
 			string text = style.Text;
 			// The comparison ignores case under the style's culture, so "True" matches "true".
 			if (text.ToLower(ci) == checkedValue.ToLower(ci)) 
@@ -195,10 +193,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			}
 			else
 			{
-				if (fieldValue == null)
-					return null;
-				else
-				    return fieldValue;
+				return fieldValue;
 			}
         }
 
@@ -454,8 +449,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// </summary>
 		static string GetBrushInfoKey(BrushInfo bi)
 		{
-			int hc = bi.GetHashCode();
-			string bik = hc.ToString();
+			string bik = bi.GetHashCode().ToString();
 			foreach (Color c in bi.GradientColors)
 			{
 				bik += c.Name;

@@ -15,7 +15,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			string text = value.ToString();
 			// Trims only trailing CR and LF characters, so "a\r\nb\r\n" becomes "a\r\nb" and
 			// breaks inside the text are kept.
-			return text.TrimEnd(new char[]{(char)13, (char)10});
+			return text.TrimEnd(new char[]{'\r', '\n'});
 		}
 	}
 }

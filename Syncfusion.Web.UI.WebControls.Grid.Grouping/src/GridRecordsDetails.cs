@@ -109,7 +109,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			get{return (GridTable) base.ParentTable;}
 			set
 			{
-				base.ParentTable = (Table)value;
+				base.ParentTable = value;
 			}
 		}
 		#endregion

@@ -99,7 +99,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public new GridTable ParentTable
 		{
 			get{return (GridTable) base.ParentTable;}
-			set{	base.ParentTable = (Table)value;
+			set{	base.ParentTable = value;
 			}
 		}
 		#endregion

@@ -16,8 +16,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// </summary>
 		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
 		{
-			string trimText = value.ToString();
-			return trimText.TrimEnd(new char[]{'\r','\n'});
+			return value.ToString().TrimEnd(new char[]{'\r','\n'});
 		}
 	}
 }

@@ -63,10 +63,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 				// Walk stops at the engine because the engine's own options are added separately
 				// below. Parents whose HasTableOptions is false add nothing.
-				for (IGridTableOptionsSource parent1=tableOptionsSource.GetParentTableOptionsSource(); parent1 != null && !(parent1 is Syncfusion.Grouping.Engine); parent1=parent1.GetParentTableOptionsSource())
+				for (IGridTableOptionsSource parent=tableOptionsSource.GetParentTableOptionsSource(); parent != null && !(parent is Syncfusion.Grouping.Engine); parent=parent.GetParentTableOptionsSource())
 				{
-					if (parent1.HasTableOptions)
-						list.Add(parent1.TableOptions);
+					if (parent.HasTableOptions)
+						list.Add(parent.TableOptions);
 				}
 
 				// Order runs from the nearest parent to the most general source: parents, then

@@ -19,8 +19,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// </summary>
         public void ProcessRequest(HttpContext context)
         {
-            string image_key = context.Request.QueryString["id"];
-            object obj = context.Application[image_key];
+            string imageKey = context.Request.QueryString["id"];
+            object obj = context.Application[imageKey];
 
             if(obj != null && obj is ImageHolder)
             {
@@ -58,7 +58,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 if(!holder.Reusable)
                 {
                     ImageHolder.ClearImage(holder.ImageKey);
-                    context.Application.Remove(image_key);
+                    context.Application.Remove(imageKey);
                 }
 
                 // Response.End stops the request by raising ThreadAbortException, so the cleanup
@@ -98,8 +98,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// </summary>
         private string GetGridID(string requestString)
         {
-            int underscoreIndex = requestString.IndexOf("~");
-            return requestString.Substring(0,underscoreIndex);
+            int tildeIndex = requestString.IndexOf("~");
+            return requestString.Substring(0,tildeIndex);
         }
 
         #region IHttpHandler Members

@@ -301,11 +301,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		}
 		internal string GetBtnChPS()
 		{
-			// The local is named BtnPrev but holds the BtnChPS value; only the BtnChPS image is
-			// resolved here.
-			string BtnPrev = BtnChPS;
-			BtnPrev = BtnPrev.Replace(Owner.ImageFilesPath, Owner.GetResolvedImageFilesPath());
-			return BtnPrev;
+			string BtnChPS = this.BtnChPS;
+			BtnChPS = BtnChPS.Replace(Owner.ImageFilesPath, Owner.GetResolvedImageFilesPath());
+			return BtnChPS;
 		}
 		private bool ShouldSerializeBtnChPS()
 		{

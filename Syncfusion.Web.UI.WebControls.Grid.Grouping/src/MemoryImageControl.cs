@@ -29,26 +29,26 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		{
 			if (imSzMode != GridImageSizeMode.Center)
 			{
-				System.Web.UI.WebControls.Image aji = new System.Web.UI.WebControls.Image();
-				cell.Controls.Add(aji);
-				aji.ImageUrl = imgHolder.ImgSrc;
+				System.Web.UI.WebControls.Image image = new System.Web.UI.WebControls.Image();
+				cell.Controls.Add(image);
+				image.ImageUrl = imgHolder.ImgSrc;
 				// Every size mode except Normal and Center stretches the image to fill the cell.
 				if (imSzMode != GridImageSizeMode.Normal)
 				{
-					aji.Width = Unit.Percentage(100);
-					aji.Height = Unit.Percentage(100);
+					image.Width = Unit.Percentage(100);
+					image.Height = Unit.Percentage(100);
 				}
 			}
 			else
 			{
-				System.Web.UI.WebControls.Image aji = new System.Web.UI.WebControls.Image();
-				aji.ImageUrl = imgHolder.ImgSrc;
+				System.Web.UI.WebControls.Image image = new System.Web.UI.WebControls.Image();
+				image.ImageUrl = imgHolder.ImgSrc;
 				if (imgHolder.Size != Size.Empty)
 				{
-					aji.Width = imgHolder.Size.Width;
-					aji.Height = imgHolder.Size.Height;
+					image.Width = imgHolder.Size.Width;
+					image.Height = imgHolder.Size.Height;
 				}
-				cell.Controls.Add(aji);
+				cell.Controls.Add(image);
 			}
 		}
 

@@ -389,16 +389,16 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             }
 
             private int topVisibleChild = -1;
-            private int bottomVisiblechild = -1;
+            private int bottomVisibleChild = -1;
 
             public int TopVisibleChild
             {
                 get { return topVisibleChild; }
             }
 
-            public int BottomVisiblechild
+            public int BottomVisibleChild
             {
-                get { return bottomVisiblechild; }
+                get { return bottomVisibleChild; }
             }
 
             /// <summary>
@@ -412,13 +412,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 {
                     topVisibleChild = childrenAdded;
                 }
-                bottomVisiblechild = childrenAdded;
+                bottomVisibleChild = childrenAdded;
             }
 
             public void ResetVisibleChildren()
             {
                 topVisibleChild = -1;
-                bottomVisiblechild = -1;
+                bottomVisibleChild = -1;
             }
         }
 
@@ -428,7 +428,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// </summary>
         private void OnEndOfPageReached(Element e)
         {
-            GroupHeaderInfo  currentGroupHeader = CurrentGroupHeaderInfo;
 
                 foreach (Group  group in groupContexts)
                 {
@@ -449,7 +448,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         {
             
             int firstChildOnPage = ghi.TopVisibleChild;
-            int lastChildOnPage = ghi.BottomVisiblechild;
+            int lastChildOnPage = ghi.BottomVisibleChild;
             // A group with no records on the page shows "Showing 0 to 0".
             if (firstChildOnPage == -1 || lastChildOnPage == -1)
             {
@@ -465,8 +464,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// </summary>
         private void CreateNewPage()
         {
-            PageInfo newPageInfo = new PageInfo(_currentPageInfo, gpi.PageSize);
-            _currentPageInfo = newPageInfo;
+            _currentPageInfo = new PageInfo(_currentPageInfo, gpi.PageSize);
             AddAllPartialGroupHeadersToCurrentPage();
         }
 

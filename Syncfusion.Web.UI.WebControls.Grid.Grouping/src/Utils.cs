@@ -42,7 +42,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 		internal static string GetTableKey(GridTable table)
 		{
-			GridTable root = (GridTable)table.Engine.Table;
+			GridTable root = table.Engine.Table;
 			string key = FindTableKey(root, table, RootTableKey);
 			return key == null ? RootTableKey : key;
 		}

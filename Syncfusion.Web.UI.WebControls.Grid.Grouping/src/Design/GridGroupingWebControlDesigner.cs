@@ -483,28 +483,28 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 			// Prepares the grid before it is rebound to sample data and rendered for the design
 			// surface.
 			grid.PrepareForRepaintInDesigner();
-			string sht = null;
+			string designTimeHtml = null;
 
 			// PageSize from 1 to 20 asks for PageSize - 4 sample rows (PageSize 10 gives 6); 0,
 			// negative or above 20 asks for 12. A PageSize of 1 to 4 gives zero or a negative
 			// count.
 			int mincount = grid.PageSize > 0 && grid.PageSize < 21 ? grid.PageSize - 4 : 12;
-			IEnumerable ied;
-			bool d = false;
-			ied = GetDesignTimeDataSource(mincount, out d);
+			IEnumerable designTimeDataSource;
+			bool dummyDataSource = false;
+			designTimeDataSource = GetDesignTimeDataSource(mincount, out dummyDataSource);
 			try
 			{
 				// The control's DataSource is replaced with sample rows only for rendering; any
 				// exception is shown as error HTML instead of escaping to the designer.
-				grid.DataSource = ied;
+				grid.DataSource = designTimeDataSource;
 				grid.DataBind();
-				sht = base.GetDesignTimeHtml();
+				designTimeHtml = base.GetDesignTimeHtml();
 			}
 			catch (Exception e)
 			{
 				return GetErrorDesignTimeHtml(e);
 			}
-			return sht;
+			return designTimeHtml;
 		}
 
 		/// <summary>
@@ -514,8 +514,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 		protected override void PreFilterProperties(IDictionary properties)
 		{
 			base.PreFilterProperties(properties);
-		    var key1 = "DataSource";
-			PropertyDescriptor dataSourceProp = (PropertyDescriptor)properties[key1];
+		    var dataSourceKey = "DataSource";
+			PropertyDescriptor dataSourceProp = (PropertyDescriptor)properties[dataSourceKey];
 			if (dataSourceProp != null)
 			{
 				System.ComponentModel.AttributeCollection attributes = dataSourceProp.Attributes;
@@ -526,15 +526,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 
 				// Replaces the descriptor with a string-typed one on this designer so the property
 				// grid edits the binding expression through DataSourceConverter.
-				dataSourceProp = TypeDescriptor.CreateProperty(this.GetType(), key1, typeof(string), newAttributes);
-				properties[key1] = dataSourceProp;
+				dataSourceProp = TypeDescriptor.CreateProperty(this.GetType(), dataSourceKey, typeof(string), newAttributes);
+				properties[dataSourceKey] = dataSourceProp;
 			}
 			
-			var key2 = "DataMember";
-			dataSourceProp = (PropertyDescriptor) properties[key2];
-			if (dataSourceProp != null)
+			var dataMemberKey = "DataMember";
+			PropertyDescriptor dataMemberProp = (PropertyDescriptor) properties[dataMemberKey];
+			if (dataMemberProp != null)
 			{
-				System.ComponentModel.AttributeCollection attributes = dataSourceProp.Attributes;
+				System.ComponentModel.AttributeCollection attributes = dataMemberProp.Attributes;
 
 				Attribute[] newAttributes = new Attribute[attributes.Count + 1];
 				attributes.CopyTo(newAttributes, 0);
@@ -542,8 +542,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 
 				// Same for DataMember, routed through the designer's setter so the sample table is
 				// reset.
-				dataSourceProp = TypeDescriptor.CreateProperty(this.GetType(), key2, typeof(string), newAttributes);
-				properties[key2] = dataSourceProp;
+				dataMemberProp = TypeDescriptor.CreateProperty(this.GetType(), dataMemberKey, typeof(string), newAttributes);
+				properties[dataMemberKey] = dataMemberProp;
 			}
 		}
 
