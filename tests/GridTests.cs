@@ -20,7 +20,7 @@ using WebBorder = System.Web.UI.WebControls.BorderStyle;
 namespace Tests
 {
 	// The grid library behind the licence check through its own classes: the engine as the control
-	// binds it, and rules its first-commit files describe (internal classes through reflection).
+	// binds it, and rules its own source files describe (internal classes through reflection).
 	public class GridTests
 	{
 		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;

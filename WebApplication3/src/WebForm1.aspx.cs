@@ -170,11 +170,8 @@ namespace WebApplication3
             objDatabase.OpenConnection();
             try
             {
-                System.Data.DataTable dt = new System.Data.DataTable();
                 // Only the first table of the returned set is used.
-                dt = objDatabase.GetDataSet("Pck_UserViews.p_test").Tables[0];
-                rtnValue = dt;
-                dt = null;
+                rtnValue = objDatabase.GetDataSet("Pck_UserViews.p_test").Tables[0];
             }
             finally
             {

@@ -209,10 +209,7 @@ namespace WebApplication3
             objDatabase.OpenConnection();
             try
             {
-                System.Data.DataTable dt = new System.Data.DataTable();
-                dt = objDatabase.GetDataSet("Pck_UserViews.p_test").Tables[0];
-                rtnValue = dt;
-                dt = null;
+                rtnValue = objDatabase.GetDataSet("Pck_UserViews.p_test").Tables[0];
             }
             finally
             {

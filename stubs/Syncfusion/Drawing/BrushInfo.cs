@@ -26,7 +26,7 @@ namespace Syncfusion.Drawing
 
 	public class BrushInfoConverter : TypeConverter
 	{
-		static readonly ColorConverter cc = new ColorConverter();
+		static readonly ColorConverter colorConverter = new ColorConverter();
 		public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) => sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
 		public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType) => destinationType == typeof(string) || base.CanConvertTo(context, destinationType);
 		public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
@@ -35,14 +35,14 @@ namespace Syncfusion.Drawing
 			if (s == null) return base.ConvertFrom(context, culture, value);
 			string[] p = s.Split(';');
 			if (p[0] == BrushStyle.Gradient.ToString())
-				return new BrushInfo((GradientStyle)Enum.Parse(typeof(GradientStyle), p[1]), (Color)cc.ConvertFromInvariantString(p[2]), (Color)cc.ConvertFromInvariantString(p[3]));
-			return new BrushInfo((Color)cc.ConvertFromInvariantString(p[1]));
+				return new BrushInfo((GradientStyle)Enum.Parse(typeof(GradientStyle), p[1]), (Color)colorConverter.ConvertFromInvariantString(p[2]), (Color)colorConverter.ConvertFromInvariantString(p[3]));
+			return new BrushInfo((Color)colorConverter.ConvertFromInvariantString(p[1]));
 		}
 		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
 		{
 			BrushInfo b = value as BrushInfo;
 			if (b == null || destinationType != typeof(string)) return base.ConvertTo(context, culture, value, destinationType);
-			string colors = string.Join(";", Array.ConvertAll(b.GradientColors, c => cc.ConvertToInvariantString(c)));
+			string colors = string.Join(";", Array.ConvertAll(b.GradientColors, c => colorConverter.ConvertToInvariantString(c)));
 			return b.Style == BrushStyle.Gradient ? b.Style + ";" + b.GradientStyle + ";" + colors : b.Style + ";" + colors;
 		}
 	}

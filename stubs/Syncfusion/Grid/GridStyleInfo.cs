@@ -226,7 +226,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
 	public class GridBorderConverter : TypeConverter
 	{
-		static readonly ColorConverter cc = new ColorConverter();
+		static readonly ColorConverter colorConverter = new ColorConverter();
 		public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) => sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
 		public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType) => destinationType == typeof(string) || base.CanConvertTo(context, destinationType);
 		public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
@@ -234,13 +234,13 @@ namespace Syncfusion.Windows.Forms.Grid
 			string s = value as string;
 			if (s == null) return base.ConvertFrom(context, culture, value);
 			string[] p = s.Split(';');
-			return new GridBorder((GridBorderStyle)Enum.Parse(typeof(GridBorderStyle), p[0]), (Color)cc.ConvertFromInvariantString(p[1]), (GridBorderWeight)Enum.Parse(typeof(GridBorderWeight), p[2]));
+			return new GridBorder((GridBorderStyle)Enum.Parse(typeof(GridBorderStyle), p[0]), (Color)colorConverter.ConvertFromInvariantString(p[1]), (GridBorderWeight)Enum.Parse(typeof(GridBorderWeight), p[2]));
 		}
 		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
 		{
 			if (!(value is GridBorder) || destinationType != typeof(string)) return base.ConvertTo(context, culture, value, destinationType);
 			GridBorder b = (GridBorder)value;
-			return b.Style + ";" + cc.ConvertToInvariantString(b.Color) + ";" + b.Weight;
+			return b.Style + ";" + colorConverter.ConvertToInvariantString(b.Color) + ";" + b.Weight;
 		}
 	}
 
